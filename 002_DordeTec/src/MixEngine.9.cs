@@ -1,0 +1,15 @@
+namespace DordeTec
+{
+    using Owc.Mixer;
+    using System.Windows.Forms;
+    using DordeTec.MixParameter;
+    using System.Net.Sockets;
+
+    public partial class MixEngine
+    {
+        /// <summary>
+        /// Shorthand overload that always passes 0 as the third argument.
+        /// </summary>
+        public static bool reqParam(string param, int channel) { return reqParam(param, channel, 0); }
+    }
+}
