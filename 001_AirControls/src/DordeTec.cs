@@ -6,6 +6,7 @@ using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
 using AirControls.Properties;
+using static AirControls.Values;
 
 namespace AirControls
 {
@@ -25,8 +26,8 @@ namespace AirControls
 					return;
 				}
 
-				// cacheGraphics runs only while no background bitmap exists. After that, the scale
-				// branches below are skipped and the cached image is drawn instead.
+				// No background bitmap is kept (DrawToBitmap would only run this paint again), so
+				// cacheGraphics and the scale branches below run on every paint.
 				if (bgCache == null)
 				{
 					cacheGraphics(e.Graphics);
@@ -347,7 +348,6 @@ namespace AirControls
 							_valueLabel = _valueLabel.Replace("HARD", "Hrd");
 							e.Graphics.DrawString(_valueLabel, fntArialSM, penFore.Brush, lastValue - 2, 5, formatRight);
 						}
-						DrawToBitmap(bgCache, ClientRectangle);
 					}
 					else
 					{
@@ -908,10 +908,6 @@ namespace AirControls
 								                      formatRight);
 							}
 						}
-						// The bitmap is created with the size of the client area and the device
-						// settings of the current Graphics.
-						bgCache = new Bitmap(ClientRectangle.Width, ClientRectangle.Height, e.Graphics);
-						DrawToBitmap(bgCache, ClientRectangle);
 					}
 					else
 					{
@@ -1223,6 +1219,9 @@ namespace AirControls
 					{
 						lock (imgThumb)
 						{
+							// Other faders get a narrower thumb centred on the track, clear of the scale labels.
+							e.Graphics.DrawImage(imgThumb, 13, perYpos + travelTop - (int) Math.Round(Height/16.0) + 3, Width - 30,
+							                     (int) Math.Round(Height/8.0));
 						}
 					}
 

@@ -731,7 +731,7 @@ namespace DordeTec
 			this.peqPong.EQColor = System.Drawing.Color.Lime;
 			this.peqPong.Location = new System.Drawing.Point(16, 83);
 			this.peqPong.Name = "peqPong";
-			this.peqPong.PanelType = 1;
+			this.peqPong.PanelType = Values.panelTypes.EQGraph;
 			this.peqPong.Size = new System.Drawing.Size(916, 569);
 			this.peqPong.TabIndex = 9;
 			// 

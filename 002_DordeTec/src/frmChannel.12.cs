@@ -153,7 +153,7 @@ namespace DordeTec
             // The pane is one pixel smaller than the form on each axis, leaving a one-pixel edge
             // of the form's background colour showing.
             pane.Size = new Size(panel.Width - 1, panel.Height - 1);
-            pane.PanelType = 2;
+            pane.PanelType = Values.panelTypes.Basic;
             pane.BackColor = Color.Gold;
             panel.Controls.Add(pane);
 

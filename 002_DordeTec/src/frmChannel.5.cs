@@ -265,7 +265,7 @@ namespace DordeTec
                     // 10 px.
                     if (i % 32 == 0) {
                         AirPanel plnDarkDivide = new AirPanel();
-                        plnDarkDivide.PanelType = PanelTypes.Carved;
+                        plnDarkDivide.PanelType = Values.panelTypes.Carved;
                         plnDarkDivide.BackColor = System.Drawing.Color.DarkGoldenrod;
                         plnDarkDivide.BorderColor = System.Drawing.Color.Black;
                         plnDarkDivide.Width = jumper.Width - 20; plnDarkDivide.Height = 5;

@@ -652,7 +652,7 @@ namespace DordeTec
             this.paramFader.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.paramFader.Channel = 0;
             this.paramFader.FaderColor = "Blue";
-            this.paramFader.FaderStyle = AirControls.DordeTec.FType.Solid_Fader;
+            this.paramFader.FaderStyle = AirControls.Values.faderTypes.Solid_Fader;
             this.paramFader.FaderTails = false;
             this.paramFader.FineMode = false;
             this.paramFader.Horizontal = true;
@@ -685,7 +685,7 @@ namespace DordeTec
             this.panelParam3.Location = new System.Drawing.Point(28, 183);
             this.panelParam3.Name = "panelParam3";
             this.panelParam3.Padding = new System.Windows.Forms.Padding(4);
-            this.panelParam3.PanelType = AirControls.AirPanel.Type.None;
+            this.panelParam3.PanelType = AirControls.Values.panelTypes.None;
             this.panelParam3.Size = new System.Drawing.Size(237, 43);
             this.panelParam3.TabIndex = 202;
             // 
@@ -698,7 +698,7 @@ namespace DordeTec
             this.panelParam2.Location = new System.Drawing.Point(28, 134);
             this.panelParam2.Name = "panelParam2";
             this.panelParam2.Padding = new System.Windows.Forms.Padding(4);
-            this.panelParam2.PanelType = AirControls.AirPanel.Type.None;
+            this.panelParam2.PanelType = AirControls.Values.panelTypes.None;
             this.panelParam2.Size = new System.Drawing.Size(237, 43);
             this.panelParam2.TabIndex = 202;
             // 
@@ -711,7 +711,7 @@ namespace DordeTec
             this.panelParam1.Location = new System.Drawing.Point(28, 85);
             this.panelParam1.Name = "panelParam1";
             this.panelParam1.Padding = new System.Windows.Forms.Padding(4);
-            this.panelParam1.PanelType = AirControls.AirPanel.Type.None;
+            this.panelParam1.PanelType = AirControls.Values.panelTypes.None;
             this.panelParam1.Size = new System.Drawing.Size(237, 43);
             this.panelParam1.TabIndex = 202;
             // 
@@ -724,7 +724,7 @@ namespace DordeTec
             this.panelParam0.Location = new System.Drawing.Point(28, 36);
             this.panelParam0.Name = "panelParam0";
             this.panelParam0.Padding = new System.Windows.Forms.Padding(4);
-            this.panelParam0.PanelType = AirControls.AirPanel.Type.None;
+            this.panelParam0.PanelType = AirControls.Values.panelTypes.None;
             this.panelParam0.Size = new System.Drawing.Size(237, 43);
             this.panelParam0.TabIndex = 201;
             // 

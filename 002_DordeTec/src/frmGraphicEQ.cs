@@ -890,7 +890,7 @@ namespace DordeTec
 			this.faderGEQBand.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			this.faderGEQBand.Channel = 0;
 			this.faderGEQBand.FaderColor = "Blue";
-			this.faderGEQBand.FaderStyle = AirControls.DordeTec.FaderSizes.Smallest;
+			this.faderGEQBand.FaderStyle = AirControls.Values.faderTypes.Smallest;
 			this.faderGEQBand.FaderTails = false;
 			this.faderGEQBand.FineMode = false;
 			this.faderGEQBand.ForeColor = Properties.Settings.Default.c_fader_fore;
@@ -927,7 +927,7 @@ namespace DordeTec
 			this.faderGEQGain.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			this.faderGEQGain.Channel = 0;
 			this.faderGEQGain.FaderColor = "White";
-			this.faderGEQGain.FaderStyle = AirControls.DordeTec.FaderSizes.Standard;
+			this.faderGEQGain.FaderStyle = AirControls.Values.faderTypes.Standard;
 			this.faderGEQGain.FaderTails = false;
 			this.faderGEQGain.FineMode = false;
 			this.faderGEQGain.ForeColor = System.Drawing.Color.WhiteSmoke;

@@ -266,7 +266,7 @@ namespace DordeTec
                         #region Pan Knobs
                         AirControls.AirKnob knob = new AirControls.AirKnob();
                         knob.KnobLabel = "";
-                        knob.KnobStyle = 1;
+                        knob.KnobStyle = AirControls.Values.knobStyles.Light;
                         knob.KnobType = AirControls.Values.knobTypes.Rotate300;
                         // Pan runs from -63 to 63 and starts centred at 0.
                         knob.Maximum = 63;

@@ -148,7 +148,7 @@ namespace DordeTec
             this.panelTopR.Location = new System.Drawing.Point(343, 8);
             this.panelTopR.Name = "panelTopR";
             this.panelTopR.Padding = new System.Windows.Forms.Padding(4);
-            this.panelTopR.PanelType = AirControls.AirPanel.PType.BLUE_METAL;
+            this.panelTopR.PanelType = AirControls.Values.panelTypes.BLUE_METAL;
             this.panelTopR.Size = new System.Drawing.Size(638, 93);
             this.panelTopR.TabIndex = 199;
             this.panelTopR.Resize += new System.EventHandler(this.panelTopR_Resize);
@@ -253,7 +253,7 @@ namespace DordeTec
             this.panelUDF.Location = new System.Drawing.Point(516, 386);
             this.panelUDF.Name = "panelUDF";
             this.panelUDF.Padding = new System.Windows.Forms.Padding(4);
-            this.panelUDF.PanelType = AirControls.AirPanel.PType.BLUE_METAL;
+            this.panelUDF.PanelType = AirControls.Values.panelTypes.BLUE_METAL;
             this.panelUDF.Size = new System.Drawing.Size(172, 83);
             this.panelUDF.TabIndex = 200;
             this.panelUDF.Visible = false;
@@ -281,7 +281,7 @@ namespace DordeTec
             this.panelSends.Location = new System.Drawing.Point(516, 475);
             this.panelSends.Name = "panelSends";
             this.panelSends.Padding = new System.Windows.Forms.Padding(4);
-            this.panelSends.PanelType = AirControls.AirPanel.PType.BLUE_METAL;
+            this.panelSends.PanelType = AirControls.Values.panelTypes.BLUE_METAL;
             this.panelSends.Size = new System.Drawing.Size(172, 78);
             this.panelSends.TabIndex = 158;
             this.panelSends.Visible = false;
@@ -306,7 +306,7 @@ namespace DordeTec
             this.panelLayer.Location = new System.Drawing.Point(516, 222);
             this.panelLayer.Name = "panelLayer";
             this.panelLayer.Padding = new System.Windows.Forms.Padding(2);
-            this.panelLayer.PanelType = AirControls.AirPanel.PType.BLUE_METAL;
+            this.panelLayer.PanelType = AirControls.Values.panelTypes.BLUE_METAL;
             this.panelLayer.Size = new System.Drawing.Size(172, 152);
             this.panelLayer.TabIndex = 162;
             // 
@@ -325,7 +325,7 @@ namespace DordeTec
             this.panelLCD.Location = new System.Drawing.Point(135, 8);
             this.panelLCD.Name = "panelLCD";
             this.panelLCD.Padding = new System.Windows.Forms.Padding(2);
-            this.panelLCD.PanelType = AirControls.AirPanel.PType.LCD;
+            this.panelLCD.PanelType = AirControls.Values.panelTypes.LCD;
             this.panelLCD.Size = new System.Drawing.Size(202, 93);
             this.panelLCD.TabIndex = 222;
             // 
@@ -368,7 +368,7 @@ namespace DordeTec
             // 
             this.meterBattery.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.meterBattery.BarColor = System.Drawing.Color.Lime;
-            this.meterBattery.BarStyle = AirControls.AirMeter.Style.LED;
+            this.meterBattery.BarStyle = AirControls.Values.meterStyles.LED;
             this.meterBattery.BorderColor = System.Drawing.Color.DimGray;
             this.meterBattery.Channel = ((uint)(0u));
             this.meterBattery.Location = new System.Drawing.Point(8, 5);
@@ -451,7 +451,7 @@ namespace DordeTec
             this.panelHome.EQColor = System.Drawing.Color.Lime;
             this.panelHome.Location = new System.Drawing.Point(516, 559);
             this.panelHome.Name = "panelHome";
-            this.panelHome.PanelType = AirControls.AirPanel.PType.BLUE_METAL;
+            this.panelHome.PanelType = AirControls.Values.panelTypes.BLUE_METAL;
             this.panelHome.Size = new System.Drawing.Size(172, 62);
             this.panelHome.TabIndex = 160;
             this.panelHome.Visible = false;
@@ -477,7 +477,7 @@ namespace DordeTec
             this.panelConsole.Location = new System.Drawing.Point(739, 149);
             this.panelConsole.Name = "panelConsole";
             this.panelConsole.Padding = new System.Windows.Forms.Padding(4);
-            this.panelConsole.PanelType = AirControls.AirPanel.PType.BLUE_METAL;
+            this.panelConsole.PanelType = AirControls.Values.panelTypes.BLUE_METAL;
             this.panelConsole.Size = new System.Drawing.Size(275, 93);
             this.panelConsole.TabIndex = 159;
             this.panelConsole.Resize += new System.EventHandler(this.panelConsole_Resize);
