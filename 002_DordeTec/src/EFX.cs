@@ -106,7 +106,7 @@ namespace DordeTec
             // is connected.
             if (source == "CONSOLE" || source == "LOGIC") {
             } else {
-                if (MixEngine.connStatus == MixEngine.Status.Disconnected) {
+                if (MixEngine.connStatus == ConnectionStatus.Disconnected) {
                 } else {
                     // The change lists act as sets: each Contains check keeps a parameter kind, a
                     // slot index or a rack from being listed twice until the lists are drained.
@@ -596,7 +596,7 @@ namespace DordeTec
 
                         if (source == "CONSOLE" || source == "LOGIC") {
                         } else {
-                            if (MixEngine.connStatus == MixEngine.Status.Disconnected) {
+                            if (MixEngine.connStatus == ConnectionStatus.Disconnected) {
                             } else {
                                 // This path sends the bypass directly with the key "EFXBYPASS",
                                 // instead of queuing it in the change lists.
@@ -639,7 +639,7 @@ namespace DordeTec
 
                         if (source == "CONSOLE" || source == "LOGIC") {
                         } else {
-                            if (MixEngine.connStatus == MixEngine.Status.Disconnected) {
+                            if (MixEngine.connStatus == ConnectionStatus.Disconnected) {
                             } else {
                                 if (!changedParams.Contains(Pr.BPM)) {
                                     changedParams.Add(Pr.BPM);
@@ -686,7 +686,7 @@ namespace DordeTec
 
                         if (source == "CONSOLE" || source == "LOGIC") {
                         } else {
-                            if (MixEngine.connStatus == MixEngine.Status.Disconnected) {
+                            if (MixEngine.connStatus == ConnectionStatus.Disconnected) {
                             } else {
                                 // This overload sends with the key "EFX.BYPASS", which differs
                                 // from the key used by the string overload.
@@ -709,7 +709,7 @@ namespace DordeTec
 
                         if (source == "CONSOLE" || source == "LOGIC") {
                         } else {
-                            if (MixEngine.connStatus == MixEngine.Status.Disconnected) {
+                            if (MixEngine.connStatus == ConnectionStatus.Disconnected) {
                             } else {
                                 if (!changedParams.Contains(Pr.Mix)) {
                                     changedParams.Add(Pr.Mix);
@@ -737,7 +737,7 @@ namespace DordeTec
 
                         if (source == "CONSOLE" || source == "LOGIC") {
                         } else {
-                            if (MixEngine.connStatus == MixEngine.Status.Disconnected) {
+                            if (MixEngine.connStatus == ConnectionStatus.Disconnected) {
                             } else {
                                 MixEngine.setParam("EFX.TYPE", this.Rack, value);
                             }

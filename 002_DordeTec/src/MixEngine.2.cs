@@ -937,6 +937,9 @@ namespace DordeTec
                     }
                 }
 
+                // A connect or the "sync" key leaves the phase at PreSync; the sync runs from here
+                syncConsole();
+
                 // Check ReqQueue
                 if (reqQueue.Count > 0)
                 {

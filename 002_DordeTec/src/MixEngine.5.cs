@@ -177,7 +177,7 @@ namespace DordeTec
 
                 // The 8-character label is two 4-byte halves stored in separate tables, 0xE0 bytes
                 // apart. The halves are joined before the NUL padding is trimmed.
-                chData[ch].setParam("LOGIC", Channel.Pr.Label, 0, (Encoding.ASCII.GetString(scData, 0x3610 + ch * 4 + dataOffset, 4) + Encoding.ASCII.GetString(scData, 0x36F0 + ch * 4 + dataOffset, 4))
+                chData[ch].setParam("LOGIC", Channel.Pr.Name, 0, (Encoding.ASCII.GetString(scData, 0x3610 + ch * 4 + dataOffset, 4) + Encoding.ASCII.GetString(scData, 0x36F0 + ch * 4 + dataOffset, 4))
                                                                                             .Trim(new Char[] { '\0' }));
                 // Each of the 16 mix sends has its own 126-byte block. For example, mix 2's level
                 // for ch 5 is read at 0x1542 + 252 + 10 (plus dataOffset).
@@ -295,7 +295,7 @@ namespace DordeTec
 
                 // Bus labels follow the same split-halves layout as the input labels, with the two
                 // tables 0x40 bytes apart.
-                chData[chNum + chOffsetMix].setParam("LOGIC", Channel.Pr.Label, 0, (Encoding.ASCII.GetString(scData, 0x386C + chNum * 4 + dataOffset, 4) + Encoding.ASCII.GetString(scData, 0x38AC + chNum * 4 + dataOffset, 4))
+                chData[chNum + chOffsetMix].setParam("LOGIC", Channel.Pr.Name, 0, (Encoding.ASCII.GetString(scData, 0x386C + chNum * 4 + dataOffset, 4) + Encoding.ASCII.GetString(scData, 0x38AC + chNum * 4 + dataOffset, 4))
                                                                                             .Trim(new Char[] { '\0' }));
 
                 // Each bus mute group takes 2 bytes, enough for 16 bus bits, which is why the
@@ -321,7 +321,7 @@ namespace DordeTec
                 chData[chNum + chOffsetMatrix].setParam("LOGIC", Channel.Pr.Fader, 0, val);
                 chData[chNum + chOffsetMatrix].setParam("LOGIC", Channel.Pr.On, 0, ((scData[0x287B + chNum / 8 + dataOffset] & (int)(Math.Pow(2, (double)(chNum % 8)))) > 0) ? true : false);
 
-                chData[chNum + chOffsetMatrix].setParam("LOGIC", Channel.Pr.Label, 0, (Encoding.ASCII.GetString(scData, 0x38EC + chNum * 4 + dataOffset, 4) + Encoding.ASCII.GetString(scData, 0x390C + chNum * 4 + dataOffset, 4))
+                chData[chNum + chOffsetMatrix].setParam("LOGIC", Channel.Pr.Name, 0, (Encoding.ASCII.GetString(scData, 0x38EC + chNum * 4 + dataOffset, 4) + Encoding.ASCII.GetString(scData, 0x390C + chNum * 4 + dataOffset, 4))
                                                                                             .Trim(new Char[] { '\0' }));
 
                 chData[chNum + chOffsetMatrix].setParam("LOGIC", Channel.Pr.Dyn1On, 0, ((scData[0x28AF + chNum / 8 + dataOffset] & (int)(Math.Pow(2, (double)(chNum % 8)))) > 0) ? true : false);
@@ -371,7 +371,7 @@ namespace DordeTec
                 chData[chNum + chOffsetStereo].setParam("LOGIC", Channel.Pr.Fader, 0, val);
                 chData[chOffsetStereo + chNum].setParam("LOGIC", Channel.Pr.On, 0, ((scData[0x29EA + chNum / 8 + dataOffset] & (int)(Math.Pow(2, (double)(chNum % 8)))) > 0) ? true : false);
 
-                chData[chNum + chOffsetStereo].setParam("LOGIC", Channel.Pr.Label, 0, (Encoding.ASCII.GetString(scData, 0x392C + chNum * 4 + dataOffset, 4) + Encoding.ASCII.GetString(scData, 0x3938 + chNum * 4 + dataOffset, 4))
+                chData[chNum + chOffsetStereo].setParam("LOGIC", Channel.Pr.Name, 0, (Encoding.ASCII.GetString(scData, 0x392C + chNum * 4 + dataOffset, 4) + Encoding.ASCII.GetString(scData, 0x3938 + chNum * 4 + dataOffset, 4))
                                                                                             .Trim(new Char[] { '\0' }));
 
 

@@ -24,7 +24,7 @@ namespace DordeTec
                     // is matrix 4 (chOffsetMatrix+3). The two console types differ only in where
                     // the input range starts (95 or 79). Codes matching no range fall back to
                     // mapOutPatch, or "Unknown" past its end.
-                    if (Console.type == ConsoleTypes.Default)
+                    if (Console.type == ConsoleTypes.LS9)
                     {
                         if (RackData[rack]._source == 0)
                             return "(No Patch)";
@@ -487,7 +487,7 @@ namespace DordeTec
                     {
                         case ChannelTypes.Input:
                         case ChannelTypes.STIN:
-                            if (Console.type == ConsoleTypes.Default)
+                            if (Console.type == ConsoleTypes.LS9)
                             {
                                 cmds.Add("F0431n3E120101140000cccc" + StuffString(value.Substring(0, 4)) + "F7"); // Part 1 (00-03)
                                 cmds.Add("F0431n3E120101140001cccc" + StuffString(value.Substring(4, 2)) + "F7"); // Part 2 (04-05)
@@ -527,7 +527,7 @@ namespace DordeTec
                             }
                             break;
                         case ChannelTypes.Mix:
-                            if (Console.type == ConsoleTypes.Default)
+                            if (Console.type == ConsoleTypes.LS9)
                             {
                                 cmds.Add("F0431n3E1201011B0000cccc" + StuffString(value.Substring(0, 4)) + "F7"); // Part 1 (00-03)
                                 cmds.Add("F0431n3E1201011B0001cccc" + StuffString(value.Substring(4, 2)) + "F7"); // Part 2 (04-05)
@@ -547,7 +547,7 @@ namespace DordeTec
                             }
                             break;
                         case ChannelTypes.Matrix:
-                            if (Console.type == ConsoleTypes.Default)
+                            if (Console.type == ConsoleTypes.LS9)
                             {
                                 cmds.Add("F0431n3E1201011C0000cccc" + StuffString(value.Substring(0, 4)) + "F7"); // Part 1 (00-03)
                                 cmds.Add("F0431n3E1201011C0001cccc" + StuffString(value.Substring(4, 2)) + "F7"); // Part 2 (04-05)
@@ -567,7 +567,7 @@ namespace DordeTec
                             }
                             break;
                         case ChannelTypes.Stereo:
-                            if (Console.type == ConsoleTypes.Default)
+                            if (Console.type == ConsoleTypes.LS9)
                             {
                                 cmds.Add("F0431n3E1201011D0000cccc" + StuffString(value.Substring(0, 4)) + "F7"); // Part 1 (00-03)
                                 cmds.Add("F0431n3E1201011D0001cccc" + StuffString(value.Substring(4, 2)) + "F7"); // Part 2 (04-05)

@@ -1547,16 +1547,15 @@ namespace DordeTec
                 case Channel.Pr.HA: break;
                 case Channel.Pr.Phantom: break;
                 default:
-                    // paramName is indexed by the enum's integer value, so its order must follow
-                    // Channel.Pr for the logged name to match. An unknown parameter is logged
-                    // again by the empty check below, since nothing was added.
-                    logDebug("Couldn't find MIDI command for: " + chData[channel].paramName[(int)param]);
+                    // An unknown parameter is logged again by the empty check below, since
+                    // nothing was added.
+                    logDebug("Couldn't find MIDI command for: " + chData[channel].paramName[param]);
                     break;
             }
             // Only a list with no entries at all is logged here. This covers HA, Phantom, an
             // unknown parameter, and any console and channel type with no matching line. Nothing
             // is then sent, because the loop below has nothing to iterate.
-            if (str.Count == 0) logDebug("Empty MIDI command for: " + chData[channel].paramName[(int)param]);
+            if (str.Count == 0) logDebug("Empty MIDI command for: " + chData[channel].paramName[param]);
             string formatted = "";
 
             // Each template is filled and sent on its own. Placeholders are replaced in a fixed

@@ -1,8 +1,6 @@
 namespace DordeTec
 {
-    using Owc.Mixer;
     using System.Windows.Forms;
-    using DordeTec.MixParameter;
     using System.Net.Sockets;
 
     public partial class MixEngine

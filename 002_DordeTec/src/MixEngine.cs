@@ -89,17 +89,17 @@ namespace DordeTec
 
         // MixEngine event system and delegates
         static int meterCount = 0;
-        private static EngineMessageHandler engineMessageHandler;
-        private static EngineEventHandler engineEventHandler;
-        private static ChannelHandler channelHandler;
-        private static EngineHandler engineHandler;
-        private static EFXParamHandler efxParamHandler;
+        private static EngineMessageHandler ak;
+        private static EngineEventHandler al;
+        private static ChannelHandler am;
+        private static EngineHandler an;
+        private static EFXParamHandler ao;
 
         public static List<reqQueueItem> reqQueue = new List<reqQueueItem>();
         public static int channelHold;
 
         private static TextWriter logFile;
-        private static object logLock;
+        private static object logLock = new object();
         private static bool logIsOK;
 
         /// <summary>

@@ -7,7 +7,6 @@ namespace DordeTec
 {
     public partial class frmChannel : Form
     {
-        private delegate void setDynCallback(int channel, int newType, bool reset);
         /// <summary>
         /// Shows the knobs for the chosen dynamics type and sets their range, label, display format
         /// and bound parameter (Tag). It is called from other threads, so it marshals itself onto

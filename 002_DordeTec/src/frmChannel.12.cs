@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Sanford.Multimedia.Midi;
 using System.Media;
-using MixerMidi;
 using DordeTec.Properties;
 
 namespace DordeTec
@@ -309,7 +308,7 @@ namespace DordeTec
                                 ((frmChannel)frm).ActiveChannel = activeChannel;
                                 frm.Activate();
                                 frm.Show();
-                                dashboard.Parent.Parent.Close();
+                                ((Form)dashboard.Parent.Parent).Close();
                                 return;
                             }
 
@@ -325,7 +324,7 @@ namespace DordeTec
                     break;
             }
 
-            dashboard.Parent.Parent.Close();
+            ((Form)dashboard.Parent.Parent).Close();
         }
         #endregion
 

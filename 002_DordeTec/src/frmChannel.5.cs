@@ -6,7 +6,6 @@ using System.Management;
 using System.Net.Sockets;
 using System.Timers;
 using AirControls;
-using WinMM = Sanford.Multimedia.Timers;
 using System.IO;
 using MPV = DordeTec.Properties.Settings;
 using Sanford.Multimedia.Midi;

@@ -44,7 +44,6 @@ namespace DordeTec
         private System.Threading.Timer heartBeat;
         decimal[] dbMap;
         byte[] meterData;
-        Point[] eqPoints;
         AirKnob activeKnob;
         AirKnob activeQ;
         AirKnob activeFreq;
@@ -57,7 +56,6 @@ namespace DordeTec
         int startF;
         int startG;
         bool isResizing;
-        Size lastSize;
 
         /// <summary>
         /// This exposes the height of the dynamics tab page.
@@ -264,7 +262,7 @@ namespace DordeTec
 
                 // Being inside the array is not enough, because a slot in chData can exist with no
                 // usable channel behind it.
-                if (MixEngine.chData[value].channelType == ChannelTypes.NONE)
+                if (MixEngine.chData[value].channelType == ChannelTypes.None)
                 {
                     // The message shows the number one-based, so index 0 is reported as "Invalid
                     // Channel #1".

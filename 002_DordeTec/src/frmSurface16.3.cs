@@ -10,12 +10,10 @@ using ProtoBuf;
 using System.Net.Sockets;
 
 using DordeTec.Properties;
-using AirAddressEditor;
 
 using System.Linq;
 
 using Color = System.Drawing.Color;
-using We.Drawing;
 
 namespace DordeTec {
     public partial class frmSurface16 : Form {

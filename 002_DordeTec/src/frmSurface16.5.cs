@@ -6,7 +6,6 @@ using System.Media;
 using System.Net.Sockets;
 using System.Windows.Forms;
 
-using DordeTec.Ext;
 
 using Microsoft.Win32;
 

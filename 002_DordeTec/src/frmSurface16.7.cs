@@ -766,7 +766,7 @@ namespace DordeTec
                 Settings.Default.windowMain = WindowStatic.Store(thisWin);
 
                 Settings.Default.Save();
-                if (MixEngine.connStatus != ConsoleStatus.Disconnected)
+                if (MixEngine.connStatus != ConnectionStatus.Disconnected)
                 {
                     // Meter streaming is stopped first. The 100 ms pause gives that request time
                     // before the connection is torn down.

@@ -18,8 +18,6 @@ namespace DordeTec
     {
         #region "Structures and Enums"
 
-        public enum LayerModes { Default, Custom, DCA, Master, OutportAtt, OutportDelay, SOF, MOF };
-        public enum FaderModes { FOH, Pan, HA, SOF, MOF, OutportAtt, OutportDelay, DCA };
 
         #endregion
 
@@ -352,7 +350,7 @@ namespace DordeTec
                     syncUDFState();
                 }
                 #region "Connect Clicked"
-                if (MixEngine.connStatus == allStatus.Disconnected)
+                if (MixEngine.connStatus == ConnectionStatus.Disconnected)
                 {
                     this.surfaceChanged = false;
 
@@ -740,7 +738,7 @@ namespace DordeTec
 
                 // Cue only toggles on channel-based layers, or on a Master-flagged button in any
                 // layer.
-                if (layerMode == LayerModes.Default || layerMode == LayerModes.Custom || layerMode == LayerModes.Master || btn.Flag=="Master")
+                if (layerMode == LayerModes.FOH || layerMode == LayerModes.Custom || layerMode == LayerModes.Master || btn.Flag=="Master")
                 {
                     // Forward to next console-specific function
                     MixEngine.setParam("UI", channel, MixEngine.Pr.Cue, 0, MixEngine.chData[channel].getParam(Channel.Pr.Cue) == 1 ? 0 : 1);

@@ -8,7 +8,8 @@
 //      0D, the 01V96) is stored in Values under the hex of the body before it (the address,
 //      e.g. "1201003300000000" for the LS9 fader of input 1).
 //   3n parameter request: answered with the 1n change of the same address holding its value
-//      (0 if never set). A request for channel 7F gets the change of that address too.
+//      (0 if never set). A request for channel 7F (a whole block) gets the change of every
+//      channel held for that address, or of the 7F address when none is held.
 //   3n scene name request (library form, "LibAtrbtSCENE___" zH zL 02 4B 00 0p 00 00): answered
 //      with the 1n change of the same body holding characters 4p..4p+3 of the name as one value;
 //      01V96 (7F 10 40 zH zL): the 1n message of the same body followed by the 16 characters.
@@ -159,15 +160,41 @@ namespace Sanford.Multimedia.Midi
                         }
                         else
                         {
-                            int stored;
-                            Values.TryGetValue(toHex(body), out stored);
-                            answer(n, body, group(stored, valueLength));
+                            // A request for channel 7F (cH cL = 00 7F on LS9 and M7CL) asks a whole
+                            // block: every channel held for that address answers.
+                            string asked = toHex(body);
+                            string head = asked.Substring(0, asked.Length - (valueLength == 4 ? 2 : 4));
+                            List<string> held = new List<string>();
+                            if (asked.EndsWith(valueLength == 4 ? "7F" : "007F"))
+                                foreach (string key in Values.Keys)
+                                    if (key.Length == asked.Length && key.StartsWith(head)) held.Add(key);
+                            if (held.Count == 0) held.Add(asked);
+                            foreach (string key in held)
+                            {
+                                int stored;
+                                Values.TryGetValue(key, out stored);
+                                answer(n, fromHex(key), group(stored, valueLength));
+                            }
                         }
                         break;
                     case 0x20:
                         sendDump(n, body);
                         break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// A move on the console's own surface: the value is stored and reported as the 1n change
+        /// of its address (hex of the body before the value, as in Values).
+        /// </summary>
+        public static void Change(string address, int value)
+        {
+            lock (Values)
+            {
+                byte[] body = fromHex(address);
+                Values[address] = value;
+                answer(0, body, group(value, (body[0] == 0x7F || body[0] == 0x0D) ? 4 : 5));
             }
         }
 
