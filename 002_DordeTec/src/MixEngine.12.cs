@@ -14,7 +14,7 @@ namespace DordeTec
         /// that the send side's templates can be read back (learnConsole).
         /// </summary>
         [ThreadStatic]
-        public static List<string> sysExCapture;
+        private static List<string> sysExCapture;
 
         // Every address that the console reports (the message up to its value, as a 1n change),
         // with what it sets in the model and which sync request it answers. It is read back from
@@ -58,7 +58,7 @@ namespace DordeTec
                 }
 
                 if (sysExMessage.Length < 14 || !sysExMessage.StartsWith("F043")) return;
-                if (sysExMapConsole != Console.type + " " + Console.ver + " " + Console.maxInputs) learnConsole();
+                if (sysExMapConsole != consoleInUse()) learnConsole();
 
                 switch (sysExMessage[4])
                 {
@@ -203,7 +203,7 @@ namespace DordeTec
             logDebug("Learning the console's addresses...");
             sysExMap = new Dictionary<string, List<sysExTarget>>();
             meterMap = new Dictionary<string, int>();
-            sysExMapConsole = Console.type + " " + Console.ver + " " + Console.maxInputs;
+            sysExMapConsole = consoleInUse();
 
             for (int pass = 0; pass < 2; pass++)
             {
@@ -300,6 +300,18 @@ namespace DordeTec
                 learnCommand("EFX.MIX", EFXData.Length, delegate(string source, int c, int value) { EFXData[c].setParam(source, EFX.Pr.Mix, value); });
                 learnCommand("EFX.BPM", EFXData.Length, delegate(string source, int c, int value) { EFXData[c].setParam(source, EFX.Pr.BPM, value); });
                 learnCommand("Lamp", 1, delegate(string source, int c, int value) { Console.Lamp = value; });
+                // An effect parameter's address holds its MIDI number, which the effect type
+                // gives each slot
+                for (int rack = 0; rack < EFXData.Length; rack++)
+                {
+                    for (int index = 0; index < EFXData[rack].pParamIndex.Length; index++)
+                    {
+                        int r = rack, slot = index, midiIndex = EFXData[rack].pParamIndex[index];
+                        if (Array.IndexOf(EFXData[rack].pParamIndex, midiIndex) != index) continue;
+                        if (!learnValue(delegate(int value) { sendParam(EFX.Pr.Param, r, slot, value); }, delegate(string source, int value) { EFXData[r].setParamByMIDIIndex(source, midiIndex, value); }, null)) rack = EFXData.Length;
+                        if (rack == EFXData.Length) break;
+                    }
+                }
                 // The selected channel and the scene are the value of these
                 learnValue(delegate(int value) { setParam("SelChannel", value, 1); }, delegate(string source, int value) { Console.selChannel = value; }, null);
                 learnValue(delegate(int value) { setParam("RecallScene", value, 0); }, delegate(string source, int value) { setParam(source, value, Pr.SceneLoad, 0, value); }, null);
@@ -317,6 +329,16 @@ namespace DordeTec
                 }
             }
             logDebug("Learned " + sysExMap.Count + " addresses.");
+        }
+
+        /// <summary>
+        /// What the address map depends on: the console and its version, and the effect types.
+        /// </summary>
+        private static string consoleInUse()
+        {
+            string inUse = Console.type + " " + Console.ver + " " + Console.maxInputs;
+            foreach (EFX efx in EFXData) inUse += " " + efx._type;
+            return inUse;
         }
 
         private static void learnCommand(string command, int count, Action<string, int, int> apply)
