@@ -95,13 +95,14 @@ namespace AirControls
 			set { Value = Values.FuzzyFind(Values.dbMap, value); }
 		}
 
-		// Labels for Minimum..Maximum; when given they are shown instead of the ValueType format.
+		// Labels for Minimum..Maximum; when given they are shown instead of the ValueType format,
+		// until the ValueType changes from the one they were made for.
 		public List<string> ValueList { get; set; }
 
 		public string ValueType
 		{
 			get { return _valueType; }
-			set { _valueType = value; Invalidate(); }
+			set { if (_valueType != "" && value != _valueType) ValueList = null; _valueType = value; Invalidate(); }
 		}
 
 		#endregion

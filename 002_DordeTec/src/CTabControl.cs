@@ -58,7 +58,9 @@ namespace DordeTec
 
             // Sizes the font so the word "Sends" fits the first tab less 4 pixels, so every tab
             // shares one font no larger than 16 points.
-            this.Font = FontFit(this.Font, "Sends", this.GetTabRect(0).Width - 4, 16);
+            // Only a different font is set: Mono repaints on every Font set, even of an equal font.
+            Font fit = FontFit(this.Font, "Sends", this.GetTabRect(0).Width - 4, 16);
+            if (!fit.Equals(this.Font)) this.Font = fit;
 
             Brush foreBrush;
             Brush backBrush;

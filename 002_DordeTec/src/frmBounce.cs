@@ -465,11 +465,11 @@ namespace DordeTec
 				if(dbA > 0){
 					// The offset SampleFreq - frequency + 68 is held within 1..123 by the two
 					// returns above. The read is block (dbA - 1) of 124 bytes after base 15251.
-					lowDb = ((decimal)meterData[(dbA - 1) * 124 + (SampleFreq - EQPrm_Frequency + 68) + 15251])/100.0M;
+					lowDb = ((decimal)meterData[(dbA - 1) * 124 + (SampleFreq - EQPrm_Frequency + 68) + 15251])/10.0M;
 				}
 
 				if(dbC > 0){
-					highDb = ((decimal)meterData[(dbC - 1) * 124 + (SampleFreq - EQPrm_Frequency + 68) + 15251])/100.0M;
+					highDb = ((decimal)meterData[(dbC - 1) * 124 + (SampleFreq - EQPrm_Frequency + 68) + 15251])/10.0M;
 				}
 
 				return Math.Sign((decimal)Gain) * ((highDb - lowDb) * (Math.Abs((decimal)Gain) - (decimal)dbA * 6.0M) / 6.0M + lowDb);
@@ -496,11 +496,11 @@ namespace DordeTec
 					return -0.1M;
 				
 				if(dbA > 0){
-					lowDb = ((decimal)meterData[(dbA - 1) * 124 + (EQPrm_Frequency - SampleFreq + 68) + 15251])/100.0M;
+					lowDb = ((decimal)meterData[(dbA - 1) * 124 + (EQPrm_Frequency - SampleFreq + 68) + 15251])/10.0M;
 				}
 
 				if(dbC > 0){
-					highDb = ((decimal)meterData[(dbC - 1) * 124 + (EQPrm_Frequency - SampleFreq + 68) + 15251])/100.0M;
+					highDb = ((decimal)meterData[(dbC - 1) * 124 + (EQPrm_Frequency - SampleFreq + 68) + 15251])/10.0M;
 				}
 
 				return Math.Sign((decimal)Gain) * ((highDb - lowDb) * (Math.Abs((decimal)Gain) - (decimal)dbA * 6.0M) / 6.0M + lowDb);
@@ -550,12 +550,12 @@ namespace DordeTec
 
 			if(Gain % 6 == 0)
 			{
-				// Exact multiples of 6 read one table byte directly, scaled by 1/100. The index is
+				// Exact multiples of 6 read one table byte directly, in tenths of a dB. The index is
 				// block (|Gain|/6 - 1) of 103*124 bytes, then Q*124, then the frequency distance.
 				// With Q 15, Gain 6 and equal frequencies the index is 0 + 1860 + 0 = 1860. With
 				// Gain 18 and a distance of 120 it is 25544 + 1860 + 120 = 27524, so MeterData.dat
 				// must hold at least that many bytes or this throws IndexOutOfRangeException.
-				return Math.Sign((decimal)Gain) * (decimal)meterData[((int)Math.Abs((decimal)Gain) / 6 - 1) * (62 +41) * 124 + EQPrm_Q * 124 + Math.Abs(EQPrm_Frequency - SampleFreq)] / 100.0M;
+				return Math.Sign((decimal)Gain) * (decimal)meterData[((int)Math.Abs((decimal)Gain) / 6 - 1) * (62 +41) * 124 + EQPrm_Q * 124 + Math.Abs(EQPrm_Frequency - SampleFreq)] / 10.0M;
 			}
 			else
 			{
@@ -570,11 +570,11 @@ namespace DordeTec
 				prmOfs = EQPrm_Q * 124 + Math.Abs(EQPrm_Frequency - SampleFreq);
 
 				if(dbA > 0){
-					lowDb = ((decimal)meterData[(dbA - 1) * (62 + 41) * 124 + prmOfs])/100.0M;
+					lowDb = ((decimal)meterData[(dbA - 1) * (62 + 41) * 124 + prmOfs])/10.0M;
 				}
 
 				if(dbC > 0){
-					highDb = ((decimal)meterData[(dbC - 1) * (62 + 41) * 124 + prmOfs])/100.0M;
+					highDb = ((decimal)meterData[(dbC - 1) * (62 + 41) * 124 + prmOfs])/10.0M;
 				}
 
 				// Linear blend between the two neighbouring 6 dB blocks, with the sign of Gain

@@ -203,10 +203,9 @@ namespace DordeTec
                 // to make things worse, the anchor points for the arrays are different on the high vs low shelves and high-low filters.
                 // The arrays are structured such that they are only 124 values wide
 
-                if (gIdx > 0) { g1 = (decimal)meterData[(gIdx - 1) * 124 + (SampleFreq - intFreq + 68) + 15251] / -100.0M; }
-                // Table entries are attenuation in hundredths of a dB, so dividing by -100 turns
-                // them into a signed dB value.
-                if (gIdx2 > 0) { g2 = (decimal)meterData[(gIdx2 - 1) * 124 + (SampleFreq - intFreq + 68) + 15251] / -100.0M; }
+                if (gIdx > 0) { g1 = (decimal)meterData[(gIdx - 1) * 124 + (SampleFreq - intFreq + 68) + 15251] / 10.0M; }
+                // Table entries are the curve's gain in tenths of a dB.
+                if (gIdx2 > 0) { g2 = (decimal)meterData[(gIdx2 - 1) * 124 + (SampleFreq - intFreq + 68) + 15251] / 10.0M; }
 
                 // The lookup uses |Gain|, and Math.Sign puts the cut or boost direction back
                 // afterwards. If gIdx has reached 3, gIdx2 is also 3 and the slope term becomes
@@ -231,8 +230,8 @@ namespace DordeTec
                 // to make things worse, the anchor points for the arrays are different on the high vs low shelves and high-low filters.
                 // The arrays are structured such that they are only 124 values wide
 
-                if (gIdx > 0) { g1 = (decimal)meterData[(gIdx - 1) * 124 + (intFreq - SampleFreq + 68) + 15251] / -100.0M; }
-                if (gIdx2 > 0) { g2 = (decimal)meterData[(gIdx2 - 1) * 124 + (intFreq - SampleFreq + 68) + 15251] / -100.0M; }
+                if (gIdx > 0) { g1 = (decimal)meterData[(gIdx - 1) * 124 + (intFreq - SampleFreq + 68) + 15251] / 10.0M; }
+                if (gIdx2 > 0) { g2 = (decimal)meterData[(gIdx2 - 1) * 124 + (intFreq - SampleFreq + 68) + 15251] / 10.0M; }
 
                 return Math.Sign(Gain) * (((g2 - g1) * (Math.Abs(Gain) - (6.0M * (decimal)gIdx)) / +6.0M) + g1);
             }
@@ -282,7 +281,7 @@ namespace DordeTec
                     // |intFreq - SampleFreq|, so every bell is symmetric about its centre. Q 0
                     // would give row index -1, which reaches back into the previous family or
                     // before the array.
-                    return Math.Sign(Gain) *  ((decimal)meterData[(((int)Math.Abs(Gain)/6)-1) * 5084 + ((int)intQ-1) * 124 + System.Math.Abs(intFreq - SampleFreq)] / -100.0M);
+                    return Math.Sign(Gain) *  ((decimal)meterData[(((int)Math.Abs(Gain)/6)-1) * 5084 + ((int)intQ-1) * 124 + System.Math.Abs(intFreq - SampleFreq)] / 10.0M);
                 }
                 else
                 {   // We need to interpolate along the curve
@@ -294,8 +293,8 @@ namespace DordeTec
                     gIdx2 = (gIdx >= 3 ? 3 : gIdx + 1);
                     g1 = 0.0M;
                     g2 = 0.0M;
-                    if (gIdx > 0) { g1 = (decimal)meterData[(gIdx - 1) * 5084 + (intQ - 1) * 124 + System.Math.Abs(intFreq - SampleFreq)] / -100.0M; }
-                    if (gIdx2 > 0) { g2 = (decimal)meterData[(gIdx2 - 1) * 5084 + (intQ - 1) * 124 + System.Math.Abs(intFreq - SampleFreq)] / -100.0M; }
+                    if (gIdx > 0) { g1 = (decimal)meterData[(gIdx - 1) * 5084 + (intQ - 1) * 124 + System.Math.Abs(intFreq - SampleFreq)] / 10.0M; }
+                    if (gIdx2 > 0) { g2 = (decimal)meterData[(gIdx2 - 1) * 5084 + (intQ - 1) * 124 + System.Math.Abs(intFreq - SampleFreq)] / 10.0M; }
 
                     return Math.Sign(Gain) * (((g2 - g1) * (Math.Abs(Gain) - (6.0M * (decimal)gIdx)) / +6.0M) + g1);
                 }

@@ -977,7 +977,7 @@ namespace DordeTec
                 // battery refresh.
                 if (clockTicks++ >= 29)     // 30 seconds
                 {
-                    if (power.BatteryChargeStatus == BatteryChargeStatus.NoSystemBattery)
+                    if (power == null || power.BatteryChargeStatus == BatteryChargeStatus.NoSystemBattery)
                     {
                         meterBattery.Hide();
                     }

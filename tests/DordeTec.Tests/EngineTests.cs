@@ -6,6 +6,9 @@ using DordeTec;
 using Sanford.Multimedia.Midi;
 using Xunit;
 
+// Mono's font library is not thread-safe: collections that build controls must not run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace DordeTec.Tests
 {
     /// <summary>

@@ -15,6 +15,19 @@ namespace DordeTec.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono stores only the values assigned since loading and writes every other one empty,
+        /// so each user setting is assigned its own value first.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty p in Properties)
+            {
+                if (p.Attributes[typeof(global::System.Configuration.UserScopedSettingAttribute)] != null) { this[p.Name] = this[p.Name]; }
+            }
+            base.Save();
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool autoConnect
