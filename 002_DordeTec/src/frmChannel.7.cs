@@ -278,10 +278,9 @@ namespace DordeTec
                 {   // On a specific curve
                     // The bell table is laid out as 5084 values per 6 dB gain family, which is 41
                     // Q rows of 124 points, and then 124 points per Q. The column is the distance
-                    // |intFreq - SampleFreq|, so every bell is symmetric about its centre. Q 0
-                    // would give row index -1, which reaches back into the previous family or
-                    // before the array.
-                    return Math.Sign(Gain) *  ((decimal)meterData[(((int)Math.Abs(Gain)/6)-1) * 5084 + ((int)intQ-1) * 124 + System.Math.Abs(intFreq - SampleFreq)] / 10.0M);
+                    // |intFreq - SampleFreq|, so every bell is symmetric about its centre. The
+                    // row is the Q knob value, 0 (Q 10) to 40.
+                    return Math.Sign(Gain) *  ((decimal)meterData[(((int)Math.Abs(Gain)/6)-1) * 5084 + (int)intQ * 124 + System.Math.Abs(intFreq - SampleFreq)] / 10.0M);
                 }
                 else
                 {   // We need to interpolate along the curve
@@ -293,8 +292,8 @@ namespace DordeTec
                     gIdx2 = (gIdx >= 3 ? 3 : gIdx + 1);
                     g1 = 0.0M;
                     g2 = 0.0M;
-                    if (gIdx > 0) { g1 = (decimal)meterData[(gIdx - 1) * 5084 + (intQ - 1) * 124 + System.Math.Abs(intFreq - SampleFreq)] / 10.0M; }
-                    if (gIdx2 > 0) { g2 = (decimal)meterData[(gIdx2 - 1) * 5084 + (intQ - 1) * 124 + System.Math.Abs(intFreq - SampleFreq)] / 10.0M; }
+                    if (gIdx > 0) { g1 = (decimal)meterData[(gIdx - 1) * 5084 + intQ * 124 + System.Math.Abs(intFreq - SampleFreq)] / 10.0M; }
+                    if (gIdx2 > 0) { g2 = (decimal)meterData[(gIdx2 - 1) * 5084 + intQ * 124 + System.Math.Abs(intFreq - SampleFreq)] / 10.0M; }
 
                     return Math.Sign(Gain) * (((g2 - g1) * (Math.Abs(Gain) - (6.0M * (decimal)gIdx)) / +6.0M) + g1);
                 }

@@ -183,6 +183,8 @@ namespace DordeTec
             this.lblHeader.Click += new System.EventHandler(this.lblHeader_Click);
             this.lblHeader.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblHeader_MouseDown);
             this.lblHeader.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblHeader_MouseUp);
+            this.lblHoldTimer = new System.Windows.Forms.Timer();
+            this.lblHoldTimer.Tick += new System.EventHandler(this.lblHoldTimer_Tick);
             // 
             // panelTopMenu
             // 
@@ -335,6 +337,7 @@ namespace DordeTec
             this.lblEq4.Tag = "High";
             this.lblEq4.Text = "Hi";
             this.lblEq4.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblEq4.Click += new System.EventHandler(this.lblEq_Click);
             // 
             // eq1Q
             // 
@@ -373,6 +376,7 @@ namespace DordeTec
             this.lblEq3.Tag = "HiMid";
             this.lblEq3.Text = "H-M";
             this.lblEq3.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblEq3.Click += new System.EventHandler(this.lblEq_Click);
             // 
             // eq2Q
             // 
@@ -438,6 +442,7 @@ namespace DordeTec
             this.lblEq2.Tag = "LowMid";
             this.lblEq2.Text = "L-M";
             this.lblEq2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblEq2.Click += new System.EventHandler(this.lblEq_Click);
             // 
             // eq4Q
             // 
@@ -530,6 +535,7 @@ namespace DordeTec
             this.lblEq1.Tag = "Low";
             this.lblEq1.Text = "Lo";
             this.lblEq1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblEq1.Click += new System.EventHandler(this.lblEq_Click);
             // 
             // eq3F
             // 
@@ -2273,6 +2279,7 @@ namespace DordeTec
             this.eq4LPF.ValueType = "onoff";
             this.eq4LPF.Visible = false;
             this.eq4LPF.Click += new System.EventHandler(this.eq_Click);
+            this.eq4LPF.DoubleClick += new System.EventHandler(this.eq4LPFOn_Click);
             // 
             // faderGain
             // 
@@ -2465,6 +2472,7 @@ namespace DordeTec
             this.picEQ.MouseDown += new System.Windows.Forms.MouseEventHandler(this.picEQ_MouseDown);
             this.picEQ.MouseMove += new System.Windows.Forms.MouseEventHandler(this.picEQ_MouseMove);
             this.picEQ.MouseUp += new System.Windows.Forms.MouseEventHandler(this.picEQ_MouseUp);
+            this.picEQ.DoubleClick += new System.EventHandler(this.btnZoom_Click);
             // 
             // btnLowEQType
             // 

@@ -148,6 +148,7 @@ namespace DordeTec
         private AirKnob chanLCRLevel;
         private AirKnob chanPan;
         private Label lblHeader;
+        private System.Windows.Forms.Timer lblHoldTimer;
         private AirButton btnDyn0On;
         private AirPanel panelDyn0;
         private AirPanel panelMutes;

@@ -197,6 +197,7 @@ namespace DordeTec
 
 			// Mix Engine events
 			MixEngine.EngineChanged += MixEngine_EngineChanged;
+			MixEngine.Action += MixEngine_Action;
 			// UI
 			heartBeat = new System.Threading.Timer( new TimerCallback( tickUI ), "tick", 50, Timeout.Infinite );
 		}
@@ -869,6 +870,7 @@ namespace DordeTec
 		private void frmGraphicEQ_FormClosed( object sender, FormClosedEventArgs e ) {
 			// Unsubscribes from the engine's event so it stops calling this closed form.
 			MixEngine.EngineChanged -= MixEngine_EngineChanged;
+			MixEngine.Action -= MixEngine_Action;
 		}
 
 		protected override void Dispose( bool disposing ) {

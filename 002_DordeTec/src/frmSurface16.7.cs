@@ -779,6 +779,7 @@ namespace DordeTec
                 }
                 // Signals termination, then waits 100 ms before the log is closed.
                 MixEngine.termFlag.Set();
+                threadTimer.Dispose();
                 System.Threading.Thread.Sleep(100);
             }
             catch (Exception ex)

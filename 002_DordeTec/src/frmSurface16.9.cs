@@ -125,6 +125,8 @@ namespace DordeTec
                 btnUDF.TabIndex = 400 + i;
                 btnUDF.Tag = "";
                 btnUDF.Click += new EventHandler(btnUDF_Click);
+                btnUDF.MouseDown += new MouseEventHandler(btnUDF_MouseDown);
+                btnUDF.MouseUp += new MouseEventHandler(btnUDF_MouseUp);
                 panelHome.Controls.Add(btnUDF);
                 arrBtnUDF.Add(btnUDF);
             }
@@ -144,6 +146,7 @@ namespace DordeTec
                 MixEngine.EngineChanged -= MixEngine_EngineChanged;
                 MixEngine.EFXParamChanged -= MixEngine_EFXParamChanged;
                 Console.Changed -= Console_Changed;
+                if (threadTimer != null) { threadTimer.Dispose(); }
             };
 
             // Builds the master section and the strips of the console type, then the home page and the LCD.
