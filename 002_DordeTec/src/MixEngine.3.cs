@@ -45,6 +45,7 @@ namespace DordeTec
             
             inQueue.Clear();
             sendQueue.Clear();
+            reqQueue.Clear();
 
             connStatus = ConnectionStatus.Disconnected;
 

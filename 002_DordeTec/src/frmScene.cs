@@ -167,6 +167,8 @@ namespace DordeTec {
             if (activeRow < 0) { activeRow = 0; }
             if (activeRow >= gridScene.Rows.Count) { activeRow = gridScene.Rows.Count - 1; }
 
+            // Mono keeps the rows selected before, though MultiSelect is off.
+            gridScene.ClearSelection();
             gridScene.Rows[activeRow].Selected = true;
 
             if (gridScene.SelectedRows.Count == 1) {
@@ -235,6 +237,7 @@ namespace DordeTec {
 
             // Console.sceneNum is used directly as a row index, so rows must stay in sceneData
             // order with scene N at row N.
+            gridScene.ClearSelection();
             gridScene.Rows[Console.sceneNum].Selected = true;
 
             

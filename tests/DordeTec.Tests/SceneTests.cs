@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AirControls;
+using DordeTec.Properties;
+using Sanford.Multimedia.Midi;
+using Xunit;
+
+namespace DordeTec.Tests
+{
+    /// <summary>
+    /// The scene jobs as a user starts them on the surface, with the stand-in console connected:
+    /// recall from the scene window and next/previous, save, rename. Each is followed to the model,
+    /// the console and the screen.
+    /// </summary>
+    [Collection("MixEngine")]
+    public class SceneTests : IDisposable
+    {
+        const string recall = "12004C696252636C5F5F5343454E455F5F5F", store = "12004C69625374725F5F5343454E455F5F5F";
+        readonly frmSurface16 surface;
+        // Answers Yes to each confirm, as a user would, and keeps its title.
+        readonly System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer { Interval = 200 };
+        readonly List<string> said = new List<string>();
+
+        public SceneTests()
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            MixEngine.startEngine();
+            MixEngine.termFlag.Reset();
+            Settings.Default.ConsoleType = "Yamaha LS9-32";
+            MixEngine.setConsoleType(Settings.Default.ConsoleType);
+            dialogs.Tick += delegate
+            {
+                foreach (frmConfirm confirm in Application.OpenForms.OfType<frmConfirm>().ToList()) { said.Add(confirm.Text); confirm.DialogResult = DialogResult.Yes; }
+            };
+            dialogs.Start();
+            surface = new frmSurface16();
+            surface.Show();
+            MixEngine.connPhase = ConnectionPhase.PostSync;
+            Assert.Equal(1, MixEngine.connectConsole(StandInConsole.Name, StandInConsole.Name));
+        }
+
+        public void Dispose()
+        {
+            MixEngine.disconnectConsole();
+            surface.isGlobalShutdown = true;
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is frmSurface16)).ToList()) form.Close();
+            surface.Dispose();
+            dialogs.Dispose();
+        }
+
+        T find<T>(Control owner, string name) where T : Control { return (T)owner.Controls.Find(name, true)[0]; }
+
+        static AirButton button(Form form, string text) { return form.Controls.OfType<AirButton>().First(b => b.Text == text); }
+
+        void press(string udf)
+        {
+            find<AirButton>(surface, "btnUDF" + Enumerable.Range(0, 16).First(i => (string)find<AirButton>(surface, "btnUDF" + i).Tag == udf)).PerformClick();
+        }
+
+        static bool waitFor(Func<bool> done)
+        {
+            Stopwatch wait = Stopwatch.StartNew();
+            while (!done() && wait.ElapsedMilliseconds < 3000) { Application.DoEvents(); Thread.Sleep(20); }
+            return done();
+        }
+
+        static int held(string address)
+        {
+            int value;
+            lock (StandInConsole.Values) return StandInConsole.Values.TryGetValue(address, out value) ? value : -1;
+        }
+
+        // The scene window as the UDF key opens it, on the current scene; Down clicked `down` times, then Load/Save.
+        frmScene pick(string udf, int down)
+        {
+            press(udf);
+            frmScene scenes = Application.OpenForms.OfType<frmScene>().Single();
+            for (int i = 0; i < down; i++) button(scenes, "Down").PerformClick();
+            button(scenes, udf == "loadscene" ? "Load" : "Save").PerformClick();
+            return scenes;
+        }
+
+        static void type(string text)
+        {
+            frmKeyboard keyboard = Application.OpenForms.OfType<frmKeyboard>().Single();
+            keyboard.Controls.OfType<TextBox>().Single().Text = text;
+            button(keyboard, "Save").PerformClick();
+        }
+
+        [Fact]
+        public void RecallFromTheListThenNextAndPrevious()
+        {
+            // The model's current scene moves when the console reports its recall (its scene dump follows).
+            DordeTec.Console.sceneNum = 1;
+            for (int n = 0; n < 8; n++) MixEngine.sceneData[n].isValid = n == 0 || n == 3 || n == 6;
+            Assert.True(pick("loadscene", 5).IsDisposed);
+            Assert.True(waitFor(() => held(recall) == 6));
+            Assert.True(surface.Visible);
+
+            press("tools");
+            press("nextscene");
+            Assert.True(waitFor(() => held(recall) == 3));
+            press("prevscene");
+            Assert.True(waitFor(() => held(recall) == 0));
+            Assert.Equal(new[] { "Confirm Scene", "Confirm Scene" }, said);
+        }
+
+        [Fact]
+        public void SaveThenRenameTheCurrentScene()
+        {
+            press("tools");
+            DordeTec.Console.sceneNum = 2;
+            pick("savescene", 2);
+            type("Chorus");
+            Assert.Equal("Chorus", MixEngine.sceneData[4].sceneName);
+            Assert.Equal(4, DordeTec.Console.sceneNum);
+            Assert.True(waitFor(() => held(store) == 4));
+            // The title's first four characters, at the scene's library address.
+            Assert.True(waitFor(() => held("12004C696241747262745343454E455F5F5F0004024B00000000") == 0x43686F72));
+
+            // A click on the LCD's scene name.
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(find<Label>(surface, "lblSceneName"), new object[] { EventArgs.Empty });
+            type("Bridge");
+            Assert.Equal("Bridge", MixEngine.sceneData[4].sceneName);
+            Assert.True(waitFor(() => held("12004C696241747262745343454E455F5F5F0004024B00000000") == 0x42726964));
+            Assert.True(waitFor(() => find<Label>(surface, "lblSceneName").Text == "004 - Bridge"));
+        }
+    }
+}
