@@ -54,10 +54,3 @@ namespace Sanford.Multimedia
         public Exception Error { get; private set; }
     }
 }
-
-namespace Sanford.Multimedia.Timers
-{
-    // DordeTec only names this namespace (a using alias); a namespace is visible from another
-    // assembly only when it holds a type, so it keeps this one from the real library.
-    public enum TimerMode { OneShot, Periodic }
-}
