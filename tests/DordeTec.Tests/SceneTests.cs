@@ -19,49 +19,13 @@ namespace DordeTec.Tests
     /// the console and the screen.
     /// </summary>
     [Collection("MixEngine")]
-    public class SceneTests : IDisposable
+    public class SceneTests : ConnectedSurface
     {
         const string recall = "12004C696252636C5F5F5343454E455F5F5F", store = "12004C69625374725F5F5343454E455F5F5F";
-        readonly frmSurface16 surface;
-        // Answers Yes to each confirm, as a user would, and keeps its title.
-        readonly System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer { Interval = 200 };
-        readonly List<string> said = new List<string>();
-
-        public SceneTests()
-        {
-            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            MixEngine.startEngine();
-            MixEngine.termFlag.Reset();
-            Settings.Default.ConsoleType = "Yamaha LS9-32";
-            MixEngine.setConsoleType(Settings.Default.ConsoleType);
-            dialogs.Tick += delegate
-            {
-                foreach (frmConfirm confirm in Application.OpenForms.OfType<frmConfirm>().ToList()) { said.Add(confirm.Text); confirm.DialogResult = DialogResult.Yes; }
-            };
-            dialogs.Start();
-            surface = new frmSurface16();
-            surface.Show();
-            MixEngine.connPhase = ConnectionPhase.PostSync;
-            Assert.Equal(1, MixEngine.connectConsole(StandInConsole.Name, StandInConsole.Name));
-        }
-
-        public void Dispose()
-        {
-            MixEngine.disconnectConsole();
-            surface.isGlobalShutdown = true;
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is frmSurface16)).ToList()) form.Close();
-            surface.Dispose();
-            dialogs.Dispose();
-        }
 
         T find<T>(Control owner, string name) where T : Control { return (T)owner.Controls.Find(name, true)[0]; }
 
         static AirButton button(Form form, string text) { return form.Controls.OfType<AirButton>().First(b => b.Text == text); }
-
-        void press(string udf)
-        {
-            find<AirButton>(surface, "btnUDF" + Enumerable.Range(0, 16).First(i => (string)find<AirButton>(surface, "btnUDF" + i).Tag == udf)).PerformClick();
-        }
 
         static bool waitFor(Func<bool> done)
         {

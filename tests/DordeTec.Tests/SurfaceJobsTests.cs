@@ -14,19 +14,17 @@ using Xunit;
 namespace DordeTec.Tests
 {
     /// <summary>
-    /// The surface's jobs as a user starts them: the surface shown, the stand-in console connected
-    /// as the Connect button does once the licence check has passed. Each job is followed to the
-    /// model, to the console (StandInConsole.Values) and to the screen.
+    /// The surface shown and the stand-in console connected, as the Connect button does once the
+    /// licence check has passed. A dialog would wait for a user: a timer closes each one (Yes for a
+    /// question) and keeps its title in said.
     /// </summary>
-    [Collection("MixEngine")]
-    public class SurfaceJobsTests : IDisposable
+    public abstract class ConnectedSurface : IDisposable
     {
-        readonly frmSurface16 surface;
-        // A dialog would wait for a user: this closes each one (Yes for a question) and keeps its title.
+        protected readonly frmSurface16 surface;
         readonly System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer { Interval = 200 };
-        readonly List<string> said = new List<string>();
+        protected readonly List<string> said = new List<string>();
 
-        public SurfaceJobsTests()
+        protected ConnectedSurface()
         {
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             MixEngine.startEngine();
@@ -44,7 +42,7 @@ namespace DordeTec.Tests
             Assert.Equal(1, MixEngine.connectConsole(StandInConsole.Name, StandInConsole.Name));
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             MixEngine.disconnectConsole();
             Settings.Default.ConsoleType = "Yamaha LS9-32";
@@ -53,6 +51,26 @@ namespace DordeTec.Tests
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is frmSurface16)).ToList()) form.Close();
             surface.Dispose();
             dialogs.Dispose();
+        }
+
+        // Presses the UDF button that carries the action, as a user would.
+        protected void press(string udf)
+        {
+            Func<int, AirButton> button = i => (AirButton)surface.Controls.Find("btnUDF" + i, true)[0];
+            button(Enumerable.Range(0, 16).First(i => (string)button(i).Tag == udf)).PerformClick();
+        }
+    }
+
+    /// <summary>
+    /// The surface's jobs as a user starts them. Each job is followed to the model, to the console
+    /// (StandInConsole.Values) and to the screen.
+    /// </summary>
+    [Collection("MixEngine")]
+    public class SurfaceJobsTests : ConnectedSurface
+    {
+        public override void Dispose()
+        {
+            base.Dispose();
             Assert.Empty(said);
         }
 
@@ -68,11 +86,6 @@ namespace DordeTec.Tests
         static MouseEventArgs mouse(int y) { return new MouseEventArgs(MouseButtons.Left, 1, 5, y, 0); }
 
         static void drag(Control control, int dy) { send(control, "OnMouseDown", mouse(100)); send(control, "OnMouseMove", mouse(100 - dy)); }
-
-        void press(string udf)
-        {
-            find<AirButton>("btnUDF" + Enumerable.Range(0, 16).First(i => (string)find<AirButton>("btnUDF" + i).Tag == udf)).PerformClick();
-        }
 
         // What the console holds at an address once it equals expected, or after 3 s (the UI thread pumped meanwhile).
         static int? held(string address, int expected)
