@@ -121,8 +121,11 @@ namespace DordeTec
 
         private static void answered(Predicate<reqQueueItem> answers)
         {
-            reqQueueItem item = reqQueue.Find(delegate(reqQueueItem r) { return r != null && r.sent && answers(r); });
-            if (item != null) reqQueue.Remove(item);
+            lock (reqQueue)
+            {
+                reqQueueItem item = reqQueue.Find(delegate(reqQueueItem r) { return r.sent && answers(r); });
+                if (item != null) reqQueue.Remove(item);
+            }
         }
 
         /// <summary>
@@ -157,8 +160,8 @@ namespace DordeTec
         /// <summary>
         /// Run on every heartbeat. A connect or the "sync" key leaves connPhase at PreSync; the
         /// sync then starts and the phase is Syncing while it runs. LS9 and M7CL ask for the scene
-        /// dump, whose parser ends the sync; the 01V96 queues its requests (slowDump), and its
-        /// sync ends here once they are all answered or given up.
+        /// dump, whose parser ends the sync, and then for the scene names; the 01V96 queues its
+        /// requests (slowDump), and its sync ends here once they are all answered or given up.
         /// </summary>
         private static void syncConsole()
         {
@@ -167,6 +170,9 @@ namespace DordeTec
                 logDebug("Starting Sync...");
                 connPhase = ConnectionPhase.Syncing;
                 reqParam("SceneDump", 0, 0);
+                // The scene list is asked for once the dump is in; the 01V96's slowDump asks its own
+                if (Console.type != ConsoleTypes.O1V96V2)
+                    for (int scene = 1; scene <= Console.sceneHigh; scene++) sceneNameQueue.Enqueue(scene);
                 // A request that this console has no template for sends nothing and would only
                 // time out
                 reqQueue.RemoveAll(delegate(reqQueueItem item) { return capture(delegate { request(item); }).Count == 0; });
@@ -177,6 +183,10 @@ namespace DordeTec
                 pushHubUpdateS("Sync Complete", 0);
                 connPhase = ConnectionPhase.PostSync;
                 setParam("LOGIC", 0, Pr.None, 0, 1);
+            }
+            else if (connPhase == ConnectionPhase.PostSync)
+            {
+                while (sceneNameQueue.Count > 0) reqQueue.Add(new reqQueueItem(Pr.SceneName, 0, sceneNameQueue.Dequeue()));
             }
         }
 

@@ -938,9 +938,11 @@ namespace DordeTec
                 }
 
                 // A connect or the "sync" key leaves the phase at PreSync; the sync runs from here
-                syncConsole();
+                lock (reqQueue) syncConsole();
 
-                // Check ReqQueue
+                // Check ReqQueue, under the lock that the MIDI input thread takes to remove an
+                // answered request
+                lock (reqQueue)
                 if (reqQueue.Count > 0)
                 {
                     // Ticks are 100 ns units, so 20,000,000 is 2 s. No new sync request is sent

@@ -45,7 +45,7 @@ namespace DordeTec
             
             inQueue.Clear();
             sendQueue.Clear();
-            reqQueue.Clear();
+            lock (reqQueue) reqQueue.Clear();
 
             connStatus = ConnectionStatus.Disconnected;
 

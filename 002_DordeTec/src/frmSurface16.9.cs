@@ -263,6 +263,10 @@ namespace DordeTec
                 case MixEngine.Pr.RackType:
                     MixEngine_Action("RackType", rack);
                     break;
+                case MixEngine.Pr.SceneName:
+                    // a scene's name (the scene list from the console after a sync): the LCD only
+                    lblSceneName.Text = Console.sceneNum.ToString("000") + " - " + Console.sceneName;
+                    break;
                 default:
                     // Pr.None after a sync: everything
                     lblSceneName.Text = Console.sceneNum.ToString("000") + " - " + Console.sceneName;

@@ -283,13 +283,19 @@ namespace DordeTec.Tests
             raise(bands[4], "OnGotFocus");
             field<AirButton>(geq, "btnFlatSel").PerformClick();
             Assert.Equal(0, MixEngine.getParam(0, MixEngine.Pr.GEQBand, 4));
+            bands[7].SetValue(-20);
+            modal(() => field<AirButton>(geq, "btnFlatAll").PerformClick(), "Yes");
+            Assert.Equal(0, MixEngine.getParam(0, MixEngine.Pr.GEQBand, 7));
 
             int on = MixEngine.getParam(0, MixEngine.Pr.GEQOn);
             field<AirButton>(geq, "btnOn").PerformClick();
             Assert.NotEqual(on, MixEngine.getParam(0, MixEngine.Pr.GEQOn));
 
-            // A link made elsewhere lights the button; the button undoes it without asking.
-            MixEngine.setParam("UI", 0, MixEngine.Pr.GEQLink, 0, 1);
+            // Linking asks, then copies this GEQ onto its partner; the engine's action lights the
+            // button, which undoes the link without asking.
+            bands[2].SetValue(-50);
+            modal(() => field<AirButton>(geq, "btnLink").PerformClick(), "Yes");
+            Assert.Equal(new[] { 1, -50 }, new[] { MixEngine.getParam(1, MixEngine.Pr.GEQLink), MixEngine.getParam(1, MixEngine.Pr.GEQBand, 2) });
             MixEngine.OnAction("GEQLink", 0);
             Assert.Equal(Properties.Settings.Default.c_button_active, field<AirButton>(geq, "btnLink").BackColor);
             field<AirButton>(geq, "btnLink").PerformClick();
@@ -320,10 +326,16 @@ namespace DordeTec.Tests
             raise(knobs[30], "OnClick");
             fader.SetValue(50);
             Assert.Equal(50, MixEngine.EFXData[1]._mix);
+            raise(knobs[0], "OnClick");
+            fader.SetValue(40);
+            Assert.Equal(40, MixEngine.EFXData[1].pValue[0]);
+            Assert.True(reached(before, 40));
 
             bool bypass = MixEngine.EFXData[1]._bypass;
+            before = console();
             field<AirButton>(efx, "btnBypass").PerformClick();
             Assert.NotEqual(bypass, MixEngine.EFXData[1]._bypass);
+            Assert.True(reached(before, bypass ? 0 : 1));
         }
     }
 }

@@ -95,5 +95,19 @@ namespace DordeTec.Tests
             Assert.True(waitFor(() => held("12004C696241747262745343454E455F5F5F0004024B00000000") == 0x42726964));
             Assert.True(waitFor(() => find<Label>(surface, "lblSceneName").Text == "004 - Bridge"));
         }
+
+        [Fact]
+        public void TheSyncFillsTheSceneListFromTheConsole()
+        {
+            // Each of the scenes before it is asked and answered (no name) first, with the surface open.
+            StandInConsole.SceneNames[5] = "Encore";
+            // Inputs patched one to one in the dumped scene, as the model starts for the other tests
+            for (int ch = 0; ch < 72; ch++) StandInConsole.SceneImage[0x3ee9 + ch] = (byte)(ch + 1);
+            MixEngine.connPhase = ConnectionPhase.PreSync;
+            Assert.True(waitFor(() => MixEngine.connPhase == ConnectionPhase.PostSync) && waitFor(() => MixEngine.sceneData[5].sceneName == "Encore"));
+            press("loadscene");
+            DataGridViewRow row = find<DataGridView>(Application.OpenForms.OfType<frmScene>().Single(), "gridScene").Rows[5];
+            Assert.Equal(new object[] { "Encore", "Y" }, new[] { row.Cells["colSceneName"].Value, row.Cells["sceneActive"].Value });
+        }
     }
 }
