@@ -129,7 +129,7 @@ namespace DordeTec.Tests
 			{
 				foreach (Form f in new List<Form>(FormsOpen()))
 				{
-					if (f is frmTrial || f is frmConfirm) { shown.Add(f.GetType().Name + (f is frmConfirm ? ((frmConfirm)f).Question : "")); f.Close(); }
+					if (f is frmConfirm) { shown.Add(f is frmTrial ? "frmTrial" : "frmConfirm" + ((frmConfirm)f).Question); f.Close(); }
 				}
 			};
 			closer.Start();
