@@ -292,8 +292,7 @@ namespace DordeTec
                                 said = learnValue(delegate(int value) { sendParam(p, c, i, value); }, delegate(string source, int value) { setParam(source, c, p, i, value); }, answers);
                             // Setting ch to count ends a parameter that this console has no
                             // template for
-                            if (!said) ch = count;
-                            if (!said) break;
+                            if (!said) { ch = count; break; }
                         }
                     }
                 }
@@ -318,8 +317,7 @@ namespace DordeTec
                     {
                         int r = rack, slot = index, midiIndex = EFXData[rack].pParamIndex[index];
                         if (Array.IndexOf(EFXData[rack].pParamIndex, midiIndex) != index) continue;
-                        if (!learnValue(delegate(int value) { sendParam(EFX.Pr.Param, r, slot, value); }, delegate(string source, int value) { EFXData[r].setParamByMIDIIndex(source, midiIndex, value); }, null)) rack = EFXData.Length;
-                        if (rack == EFXData.Length) break;
+                        if (!learnValue(delegate(int value) { sendParam(EFX.Pr.Param, r, slot, value); }, delegate(string source, int value) { EFXData[r].setParamByMIDIIndex(source, midiIndex, value); }, null)) { rack = EFXData.Length; break; }
                     }
                 }
                 // The selected channel and the scene are the value of these
