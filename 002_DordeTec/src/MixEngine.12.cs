@@ -409,7 +409,7 @@ namespace DordeTec
                     char[] name = current().PadRight(length, '\0').ToCharArray();
                     string text = sysExText(hex);
                     for (int i = 0; i < text.Length && at + i < name.Length; i++) name[at + i] = text[i] == '\t' ? '\0' : text[i];
-                    apply(source, new string(name).Replace("\0", "").TrimEnd());
+                    apply(source, new string(name).Replace('\0', ' ').TrimEnd());
                 }, answers);
             }
             return sent.Count > 0;

@@ -449,6 +449,7 @@ namespace DordeTec
                         Console.sceneName = value;
                     break;
                 case Pr.SceneSave:
+                    sceneData[channel].isValid = true;
                     sceneData[channel].sceneName = value;
                     Console.sceneNum = channel;
                     Console.sceneName = value;

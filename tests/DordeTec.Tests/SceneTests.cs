@@ -79,10 +79,12 @@ namespace DordeTec.Tests
         public void SaveThenRenameTheCurrentScene()
         {
             press("tools");
+            foreach (Scene scene in MixEngine.sceneData) scene.isValid = false;
             DordeTec.Console.sceneNum = 2;
             pick("savescene", 2);
             type("Chorus");
             Assert.Equal("Chorus", MixEngine.sceneData[4].sceneName);
+            Assert.True(MixEngine.sceneData[4].isValid);
             Assert.Equal(4, DordeTec.Console.sceneNum);
             Assert.True(waitFor(() => held(store) == 4));
             // The title's first four characters, at the scene's library address.
@@ -94,20 +96,27 @@ namespace DordeTec.Tests
             Assert.Equal("Bridge", MixEngine.sceneData[4].sceneName);
             Assert.True(waitFor(() => held("12004C696241747262745343454E455F5F5F0004024B00000000") == 0x42726964));
             Assert.True(waitFor(() => find<Label>(surface, "lblSceneName").Text == "004 - Bridge"));
+
+            // Next Scene from scene 1 passes the empty scenes and reaches the saved one.
+            lock (StandInConsole.Values) StandInConsole.Values.Remove(recall);
+            DordeTec.Console.sceneNum = 1;
+            press("nextscene");
+            Assert.True(waitFor(() => held(recall) == 4));
         }
 
         [Fact]
         public void TheSyncFillsTheSceneListFromTheConsole()
         {
             // Each of the scenes before it is asked and answered (no name) first, with the surface open.
-            StandInConsole.SceneNames[5] = "Encore";
+            // "Act Two" comes in two parts, "Act " and "Two".
+            StandInConsole.SceneNames[5] = "Act Two";
             // Inputs patched one to one in the dumped scene, as the model starts for the other tests
             for (int ch = 0; ch < 72; ch++) StandInConsole.SceneImage[0x3ee9 + ch] = (byte)(ch + 1);
             MixEngine.connPhase = ConnectionPhase.PreSync;
-            Assert.True(waitFor(() => MixEngine.connPhase == ConnectionPhase.PostSync) && waitFor(() => MixEngine.sceneData[5].sceneName == "Encore"));
+            Assert.True(waitFor(() => MixEngine.connPhase == ConnectionPhase.PostSync) && waitFor(() => MixEngine.sceneData[5].sceneName == "Act Two"));
             press("loadscene");
             DataGridViewRow row = find<DataGridView>(Application.OpenForms.OfType<frmScene>().Single(), "gridScene").Rows[5];
-            Assert.Equal(new object[] { "Encore", "Y" }, new[] { row.Cells["colSceneName"].Value, row.Cells["sceneActive"].Value });
+            Assert.Equal(new object[] { "Act Two", "Y" }, new[] { row.Cells["colSceneName"].Value, row.Cells["sceneActive"].Value });
         }
     }
 }
