@@ -6,7 +6,8 @@
 // It answers in the console's own layouts (F0 43 <status|n> 3E <body> F7, n = device id):
 //   1n parameter change: the value (last 5 bytes as 7-bit groups; 4 when the model byte is 7F or
 //      0D, the 01V96) is stored in Values under the hex of the body before it (the address,
-//      e.g. "1201003300000000" for the LS9 fader of input 1).
+//      e.g. "1201003300000000" for the LS9 fader of input 1). At a scene name's address (library
+//      form, below) the value's 4 characters also become that part of the name.
 //   3n parameter request: answered with the 1n change of the same address holding its value
 //      (0 if never set). A request for channel 7F (a whole block) gets the change of every
 //      channel held for that address, or of the 7F address when none is held.
@@ -21,6 +22,8 @@
 //   3n meter request (<model> 21 tt pp cc ...): four times a second, for 10 s or until a meter
 //      stop (tt = 7F), the frame F0 43 1n 3E <model> 21 tt pp cc <levels> F7 with one level
 //      (0..127, from Levels) for channel cc, or for every channel of type tt when cc is 7F.
+// Unasked, it sends F0 43 10 3E F7 every half second as a sign of life, while an input device is
+// recording and Silent is not set.
 //
 // A starting state is read from the file that the environment variable STANDIN_CONSOLE_STATE
 // names. One entry a line, '#' starts a comment line:
@@ -56,12 +59,15 @@ namespace Sanford.Multimedia.Midi
         /// <summary>The unpacked scene that a bulk dump carries; big enough for an LS9.</summary>
         public static byte[] SceneImage = new byte[0x4480];
 
+        /// <summary>While set, the console sends no sign of life.</summary>
+        public static volatile bool Silent;
+
         internal static volatile InputDevice recorder;
 
         // Running meter streams: frame head (hex, up to cc) and the time they stop.
         static readonly Dictionary<string, DateTime> meters = new Dictionary<string, DateTime>();
         static readonly BlockingCollection<byte[]> outbox = new BlockingCollection<byte[]>();
-        static readonly Timer meterTimer;
+        static readonly Timer meterTimer, lifeTimer;
 
         static StandInConsole()
         {
@@ -71,6 +77,7 @@ namespace Sanford.Multimedia.Midi
             sender.IsBackground = true;
             sender.Start();
             meterTimer = new Timer(sendMeters, null, 250, 250);
+            lifeTimer = new Timer(delegate { if (!Silent && recorder != null) outbox.Add(new byte[] { 0xF0, 0x43, 0x10, 0x3E, 0xF7 }); }, null, 500, 500);
         }
 
         /// <summary>
@@ -139,6 +146,13 @@ namespace Sanford.Multimedia.Midi
                         // Five groups hold 35 bits of which the low 32 are the value; four groups
                         // hold a 28-bit value with its sign in the top bit.
                         Values[toHex(address)] = valueLength == 5 ? (int)value : (int)((value << 36) >> 36);
+                        if (isNamePart(address))
+                        {
+                            int scene = (address[18] << 7) | address[19];
+                            char[] name = sceneName(scene).ToCharArray();
+                            for (int i = 0; i < 4; i++) name[address[23] * 4 + i] = (char)((value >> (24 - 8 * i)) & 0xFF);
+                            SceneNames[scene] = new string(name).TrimEnd('\0');
+                        }
                         break;
                     case 0x30:
                         if (body.Length >= 5 && body[1] == 0x21)
@@ -148,7 +162,7 @@ namespace Sanford.Multimedia.Midi
                             else
                                 meters[toHex(new byte[] { 0xF0, 0x43, (byte)(0x10 | n), 0x3E, model, 0x21, body[2], body[3], body[4] })] = DateTime.Now.AddSeconds(10);
                         }
-                        else if (body.Length == 26 && body[1] == 0x00 && body[23] < 4 && Encoding.ASCII.GetString(body, 2, 16) == "LibAtrbtSCENE___")
+                        else if (isNamePart(body))
                         {
                             string name = sceneName((body[18] << 7) | body[19]);
                             int part = body[23] * 4;
@@ -214,6 +228,12 @@ namespace Sanford.Multimedia.Midi
             byte[] groups = new byte[count];
             for (int i = 0; i < count; i++) groups[i] = (byte)(((uint)value >> (7 * (count - 1 - i))) & 0x7F);
             return groups;
+        }
+
+        // A scene name's part p in library form: <model> 00 "LibAtrbtSCENE___" zH zL 02 4B 00 0p 00 00.
+        static bool isNamePart(byte[] address)
+        {
+            return address.Length == 26 && address[1] == 0x00 && address[23] < 4 && Encoding.ASCII.GetString(address, 2, 16) == "LibAtrbtSCENE___";
         }
 
         // The held name of a scene as 16 characters, padded with NUL.

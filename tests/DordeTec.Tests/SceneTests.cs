@@ -96,6 +96,10 @@ namespace DordeTec.Tests
             Assert.Equal("Bridge", MixEngine.sceneData[4].sceneName);
             Assert.True(waitFor(() => held("12004C696241747262745343454E455F5F5F0004024B00000000") == 0x42726964));
             Assert.True(waitFor(() => find<Label>(surface, "lblSceneName").Text == "004 - Bridge"));
+            // Asked again, as the sync after the next connect does, the console answers with the new title.
+            MixEngine.sceneData[4].sceneName = "";
+            MixEngine.reqParam("SceneName", 4);
+            Assert.True(waitFor(() => MixEngine.sceneData[4].sceneName == "Bridge"));
 
             // Next Scene from scene 1 passes the empty scenes and reaches the saved one.
             lock (StandInConsole.Values) StandInConsole.Values.Remove(recall);

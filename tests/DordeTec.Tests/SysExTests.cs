@@ -33,6 +33,7 @@ namespace DordeTec.Tests
         public void Dispose()
         {
             MixEngine.disconnectConsole();
+            StandInConsole.Silent = false;
             MixEngine.NewMessage -= surfaceMessage;
             MixEngine.ChannelChanged -= channelChanged;
         }
@@ -148,6 +149,7 @@ namespace DordeTec.Tests
         [Fact]
         public void SilentConsoleMakesTheLinkBadThenLost()
         {
+            StandInConsole.Silent = true;
             connect("Yamaha LS9-32");
 
             // 6 s of silence, then any message from the console.
@@ -163,6 +165,18 @@ namespace DordeTec.Tests
             Assert.True(waitFor(() => MixEngine.connStatus == ConnectionStatus.Disconnected, 2000));
             Assert.Contains("Connection Bad... -97", messages);
             Assert.Contains("Connection Lost! -99", messages);
+        }
+
+        [Fact]
+        public void IdleConsoleKeepsTheLink()
+        {
+            connect("Yamaha LS9-32");
+
+            // 5 s of nothing asked: the console's sign of life comes before the Bad limit.
+            MixEngine.heartBeats = 100;
+            Assert.True(waitFor(() => MixEngine.heartBeats < 100, 2000));
+            Assert.Equal(ConnectionStatus.Connected, MixEngine.connStatus);
+            Assert.DoesNotContain("Connection Bad... -97", messages);
         }
     }
 }
