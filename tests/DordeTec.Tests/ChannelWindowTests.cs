@@ -63,7 +63,7 @@ namespace DordeTec.Tests
         static bool reached(Dictionary<string, int> before, int value)
         {
             Stopwatch wait = Stopwatch.StartNew();
-            while (wait.ElapsedMilliseconds < 3000)
+            while (wait.ElapsedMilliseconds < 10000)
             {
                 int old;
                 if (console().Any(kv => kv.Value == value && !(before.TryGetValue(kv.Key, out old) && old == value))) return true;

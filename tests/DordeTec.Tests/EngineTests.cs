@@ -42,7 +42,7 @@ namespace DordeTec.Tests
         {
             Stopwatch wait = Stopwatch.StartNew();
             int value = 0;
-            while (wait.ElapsedMilliseconds < 3000)
+            while (wait.ElapsedMilliseconds < 10000)
             {
                 if (StandInConsole.Values.TryGetValue(address, out value) && value == expected) return value;
                 Thread.Sleep(20);

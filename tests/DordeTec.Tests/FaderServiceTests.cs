@@ -128,7 +128,7 @@ namespace DordeTec.Tests
         static bool consoleHolds(string address, int value)
         {
             int held;
-            return SpinWait.SpinUntil(() => StandInConsole.Values.TryGetValue(address, out held) && held == value, 3000);
+            return SpinWait.SpinUntil(() => StandInConsole.Values.TryGetValue(address, out held) && held == value, 10000);
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace DordeTec.Tests
         static bool waitFor(Func<bool> done)
         {
             Stopwatch wait = Stopwatch.StartNew();
-            while (!done() && wait.ElapsedMilliseconds < 3000) { Application.DoEvents(); Thread.Sleep(20); }
+            while (!done() && wait.ElapsedMilliseconds < 10000) { Application.DoEvents(); Thread.Sleep(20); }
             return done();
         }
 

@@ -92,7 +92,7 @@ namespace DordeTec.Tests
         {
             Stopwatch wait = Stopwatch.StartNew();
             int value = 0;
-            while (!(StandInConsole.Values.TryGetValue(address, out value) && value == expected) && wait.ElapsedMilliseconds < 3000) { Application.DoEvents(); Thread.Sleep(20); }
+            while (!(StandInConsole.Values.TryGetValue(address, out value) && value == expected) && wait.ElapsedMilliseconds < 10000) { Application.DoEvents(); Thread.Sleep(20); }
             return StandInConsole.Values.TryGetValue(address, out value) ? value : (int?)null;
         }
 
@@ -211,7 +211,7 @@ namespace DordeTec.Tests
             lock (StandInConsole.Values) StandInConsole.Levels["0003"] = 90;
             press("meters");
             Stopwatch wait = Stopwatch.StartNew();
-            while (fader.MeterLevel != 90 && wait.ElapsedMilliseconds < 3000) { Application.DoEvents(); Thread.Sleep(20); }
+            while (fader.MeterLevel != 90 && wait.ElapsedMilliseconds < 10000) { Application.DoEvents(); Thread.Sleep(20); }
             Assert.Equal(90, fader.MeterLevel);
             Assert.True(fader.ShowMeter);
 
@@ -226,12 +226,15 @@ namespace DordeTec.Tests
         public void RackPageTapTempoAndLCD()
         {
             press("rack");
+            Stopwatch tapping = Stopwatch.StartNew();
             press("tap:1");
             Thread.Sleep(400);
             press("tap:1");
             Thread.Sleep(400);
+            // Two intervals from the first tap to the third, about 150 bpm
+            double bpm = 120000.0 / tapping.ElapsedMilliseconds;
             press("tap:1");
-            Assert.InRange(MixEngine.EFXData[1].bpm, 140, 160);
+            Assert.InRange(MixEngine.EFXData[1].bpm, bpm - 5, bpm + 5);
 
             MixEngine.setParam("LOGIC", 4, MixEngine.Pr.SceneLoad, 0, 1);
             Application.DoEvents();

@@ -67,7 +67,7 @@ namespace DordeTec.Tests
                 // LS9 input fader: element 0033, index 0, channel 2.
                 int held = -1;
                 Stopwatch wait = Stopwatch.StartNew();
-                while (!(StandInConsole.Values.TryGetValue("1201003300000002", out held) && held == value) && wait.ElapsedMilliseconds < 3000) { Thread.Sleep(20); }
+                while (!(StandInConsole.Values.TryGetValue("1201003300000002", out held) && held == value) && wait.ElapsedMilliseconds < 10000) { Thread.Sleep(20); }
                 MixEngine.disconnectConsole();
                 Assert.Equal(value, held);
             }

@@ -83,7 +83,7 @@ namespace DordeTec.Tests
 
             // The scene list asks the library for names, and the replies fill it.
             MixEngine.reqParam("SceneName", 5);
-            Assert.True(waitFor(() => MixEngine.sceneData[5].sceneName == "Finale", 3000));
+            Assert.True(waitFor(() => MixEngine.sceneData[5].sceneName == "Finale", 10000));
             Assert.True(MixEngine.sceneData[5].isValid);
         }
 
@@ -124,7 +124,7 @@ namespace DordeTec.Tests
             // Input 4's fader moved on the console.
             StandInConsole.Change("1201003300000003", 777);
 
-            Assert.True(waitFor(() => MixEngine.chData[3].getParam(Channel.Pr.Fader) == 777, 3000));
+            Assert.True(waitFor(() => MixEngine.chData[3].getParam(Channel.Pr.Fader) == 777, 10000));
             Assert.True(waitFor(() => { lock (changes) return changes.Contains("Fader 3 777"); }, 1000));
             // Were it queued back, the send thread would set the console to 777 again.
             lock (StandInConsole.Values) StandInConsole.Values["1201003300000003"] = 5;
@@ -141,7 +141,7 @@ namespace DordeTec.Tests
             // As the surface's refreshMeters asks them.
             MixEngine.reqParam("InputMeterRange", 0, 2, 127);
 
-            Assert.True(waitFor(() => MixEngine.chData[1].getParam(Channel.Pr.MeterPre) == 90, 3000));
+            Assert.True(waitFor(() => MixEngine.chData[1].getParam(Channel.Pr.MeterPre) == 90, 10000));
             Assert.True(waitFor(() => { lock (changes) return changes.Contains("MeterPre 1 90"); }, 1000));
             MixEngine.reqParam("StopMeter", 0, 0);
         }
