@@ -49,6 +49,9 @@ namespace DordeTec.Tests
             MixEngine.setConsoleType(Settings.Default.ConsoleType);
             surface.isGlobalShutdown = true;
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is frmSurface16)).ToList()) form.Close();
+            // As Exit does: the 50 ms animation timer stops, and a tick in flight ends before the surface goes.
+            ((System.Threading.Timer)typeof(frmSurface16).GetField("threadTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(surface)).Dispose();
+            Thread.Sleep(100);
             surface.Dispose();
             dialogs.Dispose();
         }
