@@ -1,13 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using AirControls;
-using DordeTec.Properties;
 using Sanford.Multimedia.Midi;
 using Xunit;
 
@@ -26,13 +21,6 @@ namespace DordeTec.Tests
         T find<T>(Control owner, string name) where T : Control { return (T)owner.Controls.Find(name, true)[0]; }
 
         static AirButton button(Form form, string text) { return form.Controls.OfType<AirButton>().First(b => b.Text == text); }
-
-        static bool waitFor(Func<bool> done)
-        {
-            Stopwatch wait = Stopwatch.StartNew();
-            while (!done() && wait.ElapsedMilliseconds < 10000) { Application.DoEvents(); Thread.Sleep(20); }
-            return done();
-        }
 
         static int held(string address)
         {

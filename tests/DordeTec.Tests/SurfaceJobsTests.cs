@@ -56,6 +56,14 @@ namespace DordeTec.Tests
             dialogs.Dispose();
         }
 
+        // Whether done comes true within 10 s, the UI thread pumped meanwhile.
+        protected static bool waitFor(Func<bool> done)
+        {
+            Stopwatch wait = Stopwatch.StartNew();
+            while (!done() && wait.ElapsedMilliseconds < 10000) { Application.DoEvents(); Thread.Sleep(20); }
+            return done();
+        }
+
         // Presses the UDF button that carries the action, as a user would.
         protected void press(string udf)
         {
@@ -90,12 +98,11 @@ namespace DordeTec.Tests
 
         static void drag(Control control, int dy) { send(control, "OnMouseDown", mouse(100)); send(control, "OnMouseMove", mouse(100 - dy)); }
 
-        // What the console holds at an address once it equals expected, or after 3 s (the UI thread pumped meanwhile).
+        // What the console holds at an address once it equals expected, or after waitFor's time.
         static int? held(string address, int expected)
         {
-            Stopwatch wait = Stopwatch.StartNew();
             int value = 0;
-            while (!(StandInConsole.Values.TryGetValue(address, out value) && value == expected) && wait.ElapsedMilliseconds < 10000) { Application.DoEvents(); Thread.Sleep(20); }
+            waitFor(() => StandInConsole.Values.TryGetValue(address, out value) && value == expected);
             return StandInConsole.Values.TryGetValue(address, out value) ? value : (int?)null;
         }
 
@@ -213,8 +220,7 @@ namespace DordeTec.Tests
 
             lock (StandInConsole.Values) StandInConsole.Levels["0003"] = 90;
             press("meters");
-            Stopwatch wait = Stopwatch.StartNew();
-            while (fader.MeterLevel != 90 && wait.ElapsedMilliseconds < 10000) { Application.DoEvents(); Thread.Sleep(20); }
+            waitFor(() => fader.MeterLevel == 90);
             Assert.Equal(90, fader.MeterLevel);
             Assert.True(fader.ShowMeter);
 
