@@ -217,6 +217,7 @@ float width, float height, float radius)
 
     protected override void OnResize(EventArgs e)
     {
+      base.OnResize(e);
       // At zero width or height the gradient brushes cannot be built, so the old ones are kept and
       // painting is skipped as well.
       if (ClientRectangle.Width == 0 || ClientRectangle.Height == 0) return;
