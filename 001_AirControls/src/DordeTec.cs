@@ -911,8 +911,7 @@ namespace AirControls
 					}
 					else
 					{
-						e.Graphics.DrawImageUnscaled(bgCache, new Point(20, 20));
-						return;
+						e.Graphics.DrawImageUnscaled(bgCache, Point.Empty);
 					}
 
 					// show the meter
