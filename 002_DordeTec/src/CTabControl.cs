@@ -25,16 +25,19 @@ namespace DordeTec
         /// </summary>
         private Font FontFit(Font thisFont, string thisText, int thisWide, float maxSize)
         {
-            Graphics g = this.CreateGraphics();
-            float stringWidth = 0;
-            for (; maxSize > 4; maxSize -= .5f)
+            using (Graphics g = this.CreateGraphics())
             {
-                Font helpfont = new Font(thisFont.FontFamily, maxSize, thisFont.Style);
-                stringWidth = g.MeasureString(thisText, helpfont).Width;
-                if (stringWidth <= thisWide)
-                    return helpfont;
+                float stringWidth = 0;
+                for (; maxSize > 4; maxSize -= .5f)
+                {
+                    Font helpfont = new Font(thisFont.FontFamily, maxSize, thisFont.Style);
+                    stringWidth = g.MeasureString(thisText, helpfont).Width;
+                    if (stringWidth <= thisWide)
+                        return helpfont;
+                    helpfont.Dispose();
+                }
+                return new Font(thisFont.FontFamily, 4, thisFont.Style);
             }
-            return new Font(thisFont.FontFamily, 4, thisFont.Style);
         }
 
         #region Event Handling
