@@ -1376,11 +1376,11 @@ namespace DordeTec
                                         break;
                                 }
 
-                                // The Dyn1Type group copy is gated by the dyn1 switch, whereas the
-                                // Dyn1 child parameters below are gated by dyn2.
+                                // The Dyn1Type group copy is gated by the dyn2 switch, like the
+                                // Dyn1 child parameters below.
                                 if(getParam(Pr.Group) != 0)
                                 {
-                                    if(MixEngine.chGroup[0].dyn1)
+                                    if(MixEngine.chGroup[0].dyn2)
                                     {
                                         foreach(int gm in MixEngine.chGroup[getParam(Pr.Group)].members)
                                         {

@@ -83,6 +83,21 @@ namespace DordeTec.Tests
         }
 
         [Fact]
+        public void SecondDynamicsTypeFollowsItsOwnGroupSwitch()
+        {
+            // Only the second dynamics block is linked in the groups.
+            MixEngine.chGroup[0].dyn1 = false;
+            MixEngine.chData[40].setParam("LOGIC", Channel.Pr.Group, 0, 1);
+            MixEngine.chData[41].setParam("LOGIC", Channel.Pr.Group, 0, 1);
+            MixEngine.chData[40].setParam("UI", Channel.Pr.Dyn1Type, 0, 4);
+            Assert.Equal(4, MixEngine.chData[41].getParam(Channel.Pr.Dyn1Type));
+            // The other tests find no groups.
+            MixEngine.chData[40].setParam("LOGIC", Channel.Pr.Group, 0, 0);
+            MixEngine.chData[41].setParam("LOGIC", Channel.Pr.Group, 0, 0);
+            MixEngine.chGroup[0].dyn1 = true;
+        }
+
+        [Fact]
         public void MissingDeviceNameGivesMinusOne()
         {
             Assert.Equal(-1, MixEngine.connectConsole("No Such Port", StandInConsole.Name));
