@@ -273,7 +273,7 @@ namespace DordeTec
                 {
                     // StereoMonoLink is LS9 only and shares the 1n layout and 24 element of
                     // PrefNaviToSelIn, differing in the last byte. Other consoles send nothing.
-                    set1.Add("F0433n3E1201012400000030F7");
+                    set1.Add("F0431n3E1201012400000030F7");
                 }
             }
             else if (param.Equals("InputMeter") || param.Equals("InputMeterRange"))
