@@ -602,8 +602,8 @@ namespace DordeTec
 
         /// <summary>
         /// Returns -1 when a device name is empty or not found, -2 when a MIDI device cannot be
-        /// created or started, and 1 otherwise. It also returns 1 after an exception in the connect
-        /// phase, which is only logged.
+        /// created or started, and 1 otherwise. An exception in the connect phase is logged and
+        /// returns -2.
         /// </summary>
         public static int connectConsole(string inputName, string outputName)
         {
@@ -621,7 +621,7 @@ namespace DordeTec
 
                 // An existing connection is closed first so that its devices are released before
                 // they are opened again.
-                if (connStatus == ConnectionStatus.Connected) disconnectConsole();
+                if (connStatus == ConnectionStatus.Connected || connStatus == ConnectionStatus.Bad) disconnectConsole();
 
                 for (int i = 0; i < InputDevice.DeviceCount; i++)
                 {
@@ -780,6 +780,8 @@ namespace DordeTec
             catch (Exception err)
             {
                 logError("Connect()", "UI", err.ToString());
+                if (connStatus == ConnectionStatus.Connected) disconnectConsole();
+                return -2;
             }
 
             return 1;
@@ -1039,6 +1041,7 @@ namespace DordeTec
             catch (Exception err)
             {
                 logDebug(err.Message);
+                if (heartBeat != null) heartBeat.Enabled = true;
             }
         }
         #endregion
