@@ -47,6 +47,7 @@ namespace DordeTec
             System.Windows.Forms.Application.DoEvents();
             // The phase changes only after the final part, so earlier parts leave the connection
             // state alone.
+            ConnectionPhase prevPhase = connPhase;
             connPhase = ConnectionPhase.Syncing;
             logDebug("=== Begin processing dump ===");
             // unstuff bytes
@@ -78,6 +79,13 @@ namespace DordeTec
                 {
                     logError("ProcessDump()", "InEvent", Ex.ToString());
                 }
+            }
+
+            if (buff == null)
+            {
+                logError("ProcessDump()", "InEvent", "Dump could not be unstuffed");
+                connPhase = prevPhase;
+                return false;
             }
 
             // *** Set scene info
@@ -1368,7 +1376,7 @@ namespace DordeTec
             // Written last, after the phase change, with value 1 on the Pr.None parameter.
             setParam("LOGIC", 0, Pr.None, 0, 1);
 
-            // Always true once the final part has been handled.
+            // True once the final part has been unpacked and parsed.
             return true;
         }
     }
