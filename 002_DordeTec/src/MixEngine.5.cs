@@ -10,7 +10,7 @@ namespace DordeTec
         /// <summary>
         /// Collects one bulk-dump message per call and decodes the scene once the last block has
         /// arrived. It returns true while it is still collecting or after a successful sync. It
-        /// returns false only when the dump version byte is not one this decoder accepts.
+        /// returns false when the dump cannot be unpacked or its version byte is not one this decoder accepts.
         /// </summary>
         private static bool processDumpM7CL(string hex)
         {
@@ -72,6 +72,8 @@ namespace DordeTec
                     logError("ProcessDump()", "InEvent", ex.ToString());
                 }
             }
+
+            if (scData == null) { return false; }
 
             int chNum; int i; int j; int dataOffset = 0;
             // The byte at 17 selects the layout version. Version 3.5x stores every block 0x1C
