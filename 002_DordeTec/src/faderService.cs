@@ -397,12 +397,13 @@ namespace DordeTec
         /// </summary>
         public void onClientConnect(IAsyncResult asyn)
         {
+            Socket workerSocket = null;
             try
             {
                 if (mainSocket.IsBound)
                 {
                     // Here we complete a client connection that started when BeginAccept was called on the listener socket.
-                    Socket workerSocket = mainSocket.EndAccept(asyn);
+                    workerSocket = mainSocket.EndAccept(asyn);
                     Interlocked.Increment(ref clientCount);
 
                     workerSocket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.Debug, true);
@@ -442,6 +443,22 @@ namespace DordeTec
             catch (SocketException se)
             {
                 MixEngine.logDebug("SOCKET: " + se.Message);
+                bool handedOff;
+                lock (workerSockets)
+                {
+                    handedOff = workerSockets.Exists(p => p.currentSocket == workerSocket);
+                }
+                if (workerSocket != null && !handedOff)
+                    workerSocket.Close();
+                try
+                {
+                    if (mainSocket.IsBound)
+                        mainSocket.BeginAccept(new AsyncCallback(onClientConnect), null);
+                }
+                catch (Exception ex)
+                {
+                    MixEngine.logDebug("onClientConnect(): Could not resume accepting: " + ex.Message);
+                }
             }
         }
 
