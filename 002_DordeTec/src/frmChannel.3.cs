@@ -327,9 +327,8 @@ namespace DordeTec
                             // matrix index, so strip 16 is matrix 0.
                             if ((arrFaders[x].Channel - 16) == paramIndex)
                             {
-                                // This level write does not check ValueType the way the mix send
-                                // case does, so every strip at that offset is set.
-                                arrFaders[x].Value = value;
+                                // As in the mix send case, only strips showing a level are set.
+                                if (arrFaders[x].ValueType == "fader") arrFaders[x].Value = value;
                             }
                         }
 
