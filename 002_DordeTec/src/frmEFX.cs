@@ -69,17 +69,19 @@ namespace DordeTec
         private Font FontFit(string fontName, FontStyle fontStyle, string thisText, int thisWide, int thisHigh,
             float maxSize)
         {
-            Graphics g = CreateGraphics();
-
-            while (maxSize > 4)
+            using (Graphics g = CreateGraphics())
             {
-                Font testFont = new Font(fontName, maxSize, fontStyle);
-                SizeF stringSize = g.MeasureString(thisText, testFont);
+                while (maxSize > 4)
+                {
+                    Font testFont = new Font(fontName, maxSize, fontStyle);
+                    SizeF stringSize = g.MeasureString(thisText, testFont);
 
-                if (stringSize.Width <= thisWide && stringSize.Height <= thisHigh)
-                    return testFont;
+                    if (stringSize.Width <= thisWide && stringSize.Height <= thisHigh)
+                        return testFont;
 
-                maxSize = maxSize - 0.5f;
+                    testFont.Dispose();
+                    maxSize = maxSize - 0.5f;
+                }
             }
 
             return new Font(fontName, (float)4, fontStyle);
