@@ -52,7 +52,7 @@ namespace DordeTec
                         numItemsDraw = layerFOH.Count - Console.maxSTIN;
                         // This limits the mono banks to the buttons that exist. Any stereo banks
                         // that no longer fit are skipped by the guard below.
-                        if (numItemsDraw / faderCount > panelLayer.Controls.Count)
+                        if ((numItemsDraw + faderCount - 1) / faderCount > panelLayer.Controls.Count)
                             numItemsDraw = panelLayer.Controls.Count * faderCount;
 
                         while (currControl * faderCount < numItemsDraw)
@@ -96,7 +96,7 @@ namespace DordeTec
                         if (
                             faderMode != FaderModes.FOH &&
                             faderMode != FaderModes.HA &&
-                            faderMode == FaderModes.MOF && Console.type != ConsoleTypes.M7CL &&
+                            (faderMode != FaderModes.MOF || Console.type != ConsoleTypes.M7CL) &&
                             faderMode != FaderModes.Pan &&
                             faderMode != FaderModes.SOF)
                             switchFaderMode(FaderModes.FOH);
