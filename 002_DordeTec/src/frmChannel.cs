@@ -216,7 +216,7 @@ namespace DordeTec
             int thisWide, int thisHigh, float maxSize)
         {
             // Computes font size which will best fit a string into a label's width and height
-            Graphics graphics = this.CreateGraphics();
+            using Graphics graphics = this.CreateGraphics();
             // The loop steps down from maxSize by half a point and returns the first size whose
             // measured width and height both fit. For example, maxSize 12 tries 12, 11.5, 11 and
             // so on.
@@ -228,6 +228,7 @@ namespace DordeTec
                 SizeF stringSize = graphics.MeasureString(thisText, testFont);
                 if (stringSize.Width <= thisWide && stringSize.Height <= thisHigh)
                     return testFont;
+                testFont.Dispose();
             }
             // If no size above 4 fits, the fallback is 4 point, and that text may still overflow
             // the label.

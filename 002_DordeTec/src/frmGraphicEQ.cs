@@ -53,13 +53,14 @@ namespace DordeTec
 		/// </summary>
 		private Font FontFit( String fontName, FontStyle fontStyle, string thisText, int thisWide, int thisHigh, float maxSize ) {
 			try {
-				Graphics g = this.CreateGraphics( );
+				using Graphics g = this.CreateGraphics( );
 				while ( maxSize > 4.0f ) {
 					Font testFont = new Font( fontName, maxSize, fontStyle );
 					SizeF size = g.MeasureString( thisText, testFont );
 					if ( size.Width <= thisWide && size.Height <= thisHigh ) {
 						return testFont;
 					}
+					testFont.Dispose( );
 					maxSize -= 0.5f;
 				}
 				return new Font( fontName, 4.0f, fontStyle );

@@ -241,7 +241,7 @@ public class frmKeyboard : Form
 	{
 		try
 		{
-			Graphics g = this.CreateGraphics();
+			using Graphics g = this.CreateGraphics();
 			for (; maxSize > 4f; maxSize -= 0.5f)
 			{
 				SizeF p;
@@ -253,6 +253,7 @@ public class frmKeyboard : Form
 				}
 				else
 				{
+					f.Dispose();
 					continue;
 				}
 			}

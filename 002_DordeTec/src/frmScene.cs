@@ -322,7 +322,7 @@ namespace DordeTec {
 
             try {
 
-                Graphics g = this.CreateGraphics();
+                using Graphics g = this.CreateGraphics();
 
                 while (maxSize > 4f) {
                     Font fnt = new Font(fontName, maxSize, fontStyle);
@@ -330,6 +330,7 @@ namespace DordeTec {
                     if (testSize.Width <= thisWide && testSize.Height <= thisHigh) {
                         return fnt;
                     }
+                    fnt.Dispose();
                     maxSize -= 0.5f;
                 }
 

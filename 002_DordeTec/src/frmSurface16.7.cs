@@ -608,7 +608,7 @@ namespace DordeTec
         {
             try
             {
-                System.Drawing.Graphics myGraphics = this.CreateGraphics();
+                using System.Drawing.Graphics myGraphics = this.CreateGraphics();
                 System.Drawing.SizeF myTextSize;
 
                 // Tries sizes from maxSize downward in 0.5 pt steps and returns the first size
@@ -622,6 +622,7 @@ namespace DordeTec
                     {
                         return newFont;
                     }
+                    newFont.Dispose();
                 }
                 return new System.Drawing.Font(fontName, 4f, fontStyle);
             }
