@@ -252,8 +252,8 @@ namespace DordeTec
         /// </summary>
         public static void pushHubUpdateS(string strMessage, int errorCode)
         {
-            if (ak != null)
-                ak(strMessage, errorCode);
+            if (newMessage != null)
+                newMessage(strMessage, errorCode);
         }
 
         #endregion

@@ -992,14 +992,14 @@ namespace DordeTec
                             {
                                 case reqQueueItem.msgType.Channel:
                                     logDebug("Sync Channel " + reqItem.channelParam + "...");
-                                    ak("Sync " + reqItem.channelParam.ToString(), 0);
+                                    newMessage("Sync " + reqItem.channelParam.ToString(), 0);
                                     reqParam(reqItem.channelParam, reqItem.index, reqItem.channel);
                                     reqItem.sent = true;
                                     reqItem.timeSent = DateTime.Now.Ticks;
                                     break;
                                 case reqQueueItem.msgType.Engine:
                                     logDebug("Sync Engine " + reqItem.engineParam + "...");
-                                    ak("Sync " + reqItem.engineParam.ToString(), 0);
+                                    newMessage("Sync " + reqItem.engineParam.ToString(), 0);
                                     reqParam(reqItem.engineParam, reqItem.index, reqItem.channel);
                                     reqItem.sent = true;
                                     reqItem.timeSent = DateTime.Now.Ticks;
@@ -1016,12 +1016,12 @@ namespace DordeTec
                 if (heartBeats > (120) && connStatus == ConnectionStatus.Connected) //6 seconds
                 {
                     connStatus = ConnectionStatus.Bad;
-                    ak("Connection Bad...", -97);
+                    newMessage("Connection Bad...", -97);
                     logDebug("Connection Bad due to " + heartBeats + " heartbeats missed");
                 }
                 else if (heartBeats > (300) && connStatus == ConnectionStatus.Bad) // 15 seconds
                 {
-                    ak("Connection Lost!", -99);
+                    newMessage("Connection Lost!", -99);
                     logDebug("Connection Lost due to " + heartBeats + " heartbeats missed");
                     heartBeats = 0;
                     disconnectConsole();

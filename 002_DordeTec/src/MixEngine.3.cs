@@ -127,7 +127,7 @@ namespace DordeTec
             inDevice = null;
             outDevice = null;
             
-            ak.Invoke("Disconnected", 1);
+            newMessage.Invoke("Disconnected", 1);
 
 
             // Log a metrics file

@@ -28,7 +28,7 @@ namespace DordeTec
             {
                 a = int.Parse(hex.Substring(22, 2));
             }
-            ak.Invoke("Bulk " + a.ToString(), 0);
+            newMessage.Invoke("Bulk " + a.ToString(), 0);
             // Block 0 starts a new dump. It replaces, rather than extends, whatever a previous or
             // interrupted dump left in dumpData.
             if (a == 0)
@@ -81,11 +81,11 @@ namespace DordeTec
             switch (scData[17])
             {
                 case 0x02:
-                    ak.Invoke("M7CL Ver 3.0x", 1);
+                    newMessage.Invoke("M7CL Ver 3.0x", 1);
                     Console.ver = ConsoleVersions.M7CLv3;
                     break;
                 case 0x04:
-                    ak.Invoke("M7CL Ver 3.5x", 1);
+                    newMessage.Invoke("M7CL Ver 3.5x", 1);
                     Console.ver = ConsoleVersions.M7CLv35;
                     dataOffset = 0x1C;
                     break;
@@ -94,7 +94,7 @@ namespace DordeTec
                     // The message prints scData[32], not the byte at 17 that was tested. Because
                     // of the early return, the connection phase never moves to Syncing for an
                     // unsupported dump.
-                    ak.Invoke("Not compatible with M7CL Ver " + scData[32] + "\nI can't sync but can try to mix...", 2);
+                    newMessage.Invoke("Not compatible with M7CL Ver " + scData[32] + "\nI can't sync but can try to mix...", 2);
                     return false;
             }
 
@@ -507,7 +507,7 @@ namespace DordeTec
 
             // PostSync is set only after every value has been loaded, so anything that checks the
             // phase sees a complete scene.
-            ak.Invoke("Sync Complete", 0);
+            newMessage.Invoke("Sync Complete", 0);
             connPhase = ConnectionPhase.PostSync;
 
             // The call with Pr.None and value 1 comes after PostSync and triggers the refresh of

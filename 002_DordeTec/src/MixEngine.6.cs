@@ -12,59 +12,59 @@ namespace DordeTec
 		/// </summary>
 		public static event EngineMessageHandler NewMessage
 		{
-			add { ak += value; }
-			remove { ak -= value; }
+			add { newMessage += value; }
+			remove { newMessage -= value; }
 		}
 		/// <summary>
-		/// This invokes ak directly, unlike the On and Push methods, which check for null first.
+		/// This invokes newMessage directly, unlike the On and Push methods, which check for null first.
 		/// </summary>
 		public static void ShowError( string strMessage, int errorCode)
 		{
-			ak(strMessage,errorCode);
+			newMessage(strMessage,errorCode);
 		}
 				
 		public static event EngineEventHandler Action
 		{
-			add { al += value; }
-			remove { al -= value; }
+			add { action += value; }
+			remove { action -= value; }
 		}
 		public static void OnAction ( string property, int index )
 		{
-			if ( al != null )
-				al( property, index );
+			if ( action != null )
+				action( property, index );
 		}
 		
 		public static event ChannelHandler ChannelChanged
 		{
-			add { am += value; }
-			remove { am -= value; }
+			add { channelChanged += value; }
+			remove { channelChanged -= value; }
 		}
 		public static void PushChannel(Channel.Pr param,int channel,int paramIndex,int value)
 		{
-			if ( am != null )
-				am(param,channel,paramIndex,value);
+			if ( channelChanged != null )
+				channelChanged(param,channel,paramIndex,value);
 		}
 		
 		public static event EngineHandler EngineChanged
 		{
-			add { an += value; }
-			remove { an -= value; }
+			add { engineChanged += value; }
+			remove { engineChanged -= value; }
 		}
 		public static void PushEngine(Pr param,int rack,int paramIndex,int value)
 		{
-			if ( an != null )
-				an(param,rack,paramIndex,value);
+			if ( engineChanged != null )
+				engineChanged(param,rack,paramIndex,value);
 		}
 		
 		public static event EFXParamHandler EFXParamChanged
 		{
-			add { ao += value; }
-			remove { ao -= value; }
+			add { efxParamChanged += value; }
+			remove { efxParamChanged -= value; }
 		}
 		public static void PushEFXParam( int objectIndex, string param, int paramIndex )
 		{
-			if ( ao != null )
-				ao( objectIndex, param, paramIndex );
+			if ( efxParamChanged != null )
+				efxParamChanged( objectIndex, param, paramIndex );
 		}
 
 		/// <summary>

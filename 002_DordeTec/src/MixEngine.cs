@@ -89,11 +89,11 @@ namespace DordeTec
 
         // MixEngine event system and delegates
         static int meterCount = 0;
-        private static EngineMessageHandler ak;
-        private static EngineEventHandler al;
-        private static ChannelHandler am;
-        private static EngineHandler an;
-        private static EFXParamHandler ao;
+        private static EngineMessageHandler newMessage;
+        private static EngineEventHandler action;
+        private static ChannelHandler channelChanged;
+        private static EngineHandler engineChanged;
+        private static EFXParamHandler efxParamChanged;
 
         public static List<reqQueueItem> reqQueue = new List<reqQueueItem>();
         public static int channelHold;
