@@ -50,8 +50,8 @@ namespace DordeTec
 						panelLayer.Controls[j].ForeColor = Properties.Settings.Default.c_button_inactive_fore;
 					}
 				}
-				int num = 0;
-				int num2 = -1;
+				int item = 0;
+				int channel = -1;
 				// Master section strips. Index k - (arrFaders.Count - masterSection.Count) maps
 				// strip k to position 0..masterSection.Count-1 in masterSection.
 				for (int k = arrFaders.Count - masterSection.Count; k < arrFaders.Count; k++)
@@ -67,42 +67,42 @@ namespace DordeTec
 					arrPhantom[k].ParentColor = Properties.Settings.Default.c_background;
 					if (faderMode == FaderModes.FOH || faderMode == FaderModes.HA || faderMode == FaderModes.Pan || faderMode == FaderModes.DCA || faderMode == FaderModes.OutportAtt || faderMode == FaderModes.OutportDelay)
 					{
-						num2 = masterSection[k - (arrFaders.Count - masterSection.Count)];
+						channel = masterSection[k - (arrFaders.Count - masterSection.Count)];
 					}
 					else if (faderMode == FaderModes.SOF)
 					{
 						// In sends-on-fader mode the last master strip shows the mix being sent to
 						// (chOffsetMix + SOFPage) instead of its fixed masterSection channel.
-						num2 = ((k != arrFaders.Count - 1) ? masterSection[k - (arrFaders.Count - masterSection.Count)] : (MixEngine.chOffsetMix + SOFPage));
+						channel = ((k != arrFaders.Count - 1) ? masterSection[k - (arrFaders.Count - masterSection.Count)] : (MixEngine.chOffsetMix + SOFPage));
 					}
 					else if (faderMode == FaderModes.MOF)
 					{
 						// The same as above for matrix sends: the last master strip follows the
 						// selected matrix page.
-						num2 = ((k != arrFaders.Count - 1) ? masterSection[k - (arrFaders.Count - masterSection.Count)] : (MixEngine.chOffsetMatrix + MOFPage));
+						channel = ((k != arrFaders.Count - 1) ? masterSection[k - (arrFaders.Count - masterSection.Count)] : (MixEngine.chOffsetMatrix + MOFPage));
 					}
 					else
 					{
 						// Any other fader mode leaves the master strips empty; they are cleared in
 						// the else branch below.
-						num2 = -1;
+						channel = -1;
 					}
 					// The bounds check also catches a negative channel and a masterSection entry
 					// past chData. Either one leaves the strip cleared.
-					if (num2 >= 0 && num2 < MixEngine.chData.Length)
+					if (channel >= 0 && channel < MixEngine.chData.Length)
 					{
-						arrFaders[k].Channel = num2;
-						arrLabels[k].Text = MixEngine.chData[num2].hardname.Replace("Ch", "").Trim();
-						arrInfo[k].Text = MixEngine.chData[num2].hardname.Replace("Ch", "").Trim();
-						arrNames[k].Text = MixEngine.chData[num2].name;
+						arrFaders[k].Channel = channel;
+						arrLabels[k].Text = MixEngine.chData[channel].hardname.Replace("Ch", "").Trim();
+						arrInfo[k].Text = MixEngine.chData[channel].hardname.Replace("Ch", "").Trim();
+						arrNames[k].Text = MixEngine.chData[channel].name;
 						arrNames[k].ReadOnly = false;
-						arrLabels[k].Tag = num2;
-						arrMutes[k].Tag = num2;
-						arrNames[k].Tag = num2;
-						arrCues[k].Tag = num2;
-						arrPhantom[k].Tag = num2;
-						arrPans[k].Channel = num2;
-						arrHAs[k].Channel = num2;
+						arrLabels[k].Tag = channel;
+						arrMutes[k].Tag = channel;
+						arrNames[k].Tag = channel;
+						arrCues[k].Tag = channel;
+						arrPhantom[k].Tag = channel;
+						arrPans[k].Channel = channel;
+						arrHAs[k].Channel = channel;
 						// The "Master" flag tells the strip's controls that they belong to the
 						// master section rather than to the layer area.
 						arrMutes[k].Flag = "Master";
@@ -112,7 +112,7 @@ namespace DordeTec
 						arrFaders[k].Flag = "Master";
 						arrFaders[k].MeterLevel = 0;
 						// Monitor channels never show cue or pan, whatever the layout says.
-						if (MixEngine.chData[num2].channelType == ChannelTypes.Monitor)
+						if (MixEngine.chData[channel].channelType == ChannelTypes.Monitor)
 						{
 							arrCues[k].Hide();
 							arrPans[k].Hide();
@@ -179,7 +179,7 @@ namespace DordeTec
 						// Master strips never show head amp or phantom controls.
 						arrHAs[k].Hide();
 						arrPhantom[k].Hide();
-						switch (MixEngine.chData[num2].channelType)
+						switch (MixEngine.chData[channel].channelType)
 						{
 						case ChannelTypes.Input:
 						case ChannelTypes.STIN:
@@ -223,20 +223,20 @@ namespace DordeTec
 						// match, but the result is the same.
 						for (int l = 0; l < 8; l++)
 						{
-							if (MixEngine.muteGroup[l].members.Contains(num2) && MixEngine.getParam(l, MixEngine.Pr.MuteMaster, 0) == 1)
+							if (MixEngine.muteGroup[l].members.Contains(channel) && MixEngine.getParam(l, MixEngine.Pr.MuteMaster, 0) == 1)
 							{
 								active = true;
 							}
 						}
-						setMuteColor(arrMutes[k], MixEngine.chData[num2].getParamBool(Channel.Pr.On), active);
-						arrCues[k].BackColor = ((MixEngine.chData[num2].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active : Properties.Settings.Default.c_button_inactive);
-						arrCues[k].ForeColor = ((MixEngine.chData[num2].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active_fore : Properties.Settings.Default.c_button_inactive_fore);
-						arrPans[k].Value = MixEngine.chData[num2].getParam(Channel.Pr.Pan);
+						setMuteColor(arrMutes[k], MixEngine.chData[channel].getParamBool(Channel.Pr.On), active);
+						arrCues[k].BackColor = ((MixEngine.chData[channel].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active : Properties.Settings.Default.c_button_inactive);
+						arrCues[k].ForeColor = ((MixEngine.chData[channel].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active_fore : Properties.Settings.Default.c_button_inactive_fore);
+						arrPans[k].Value = MixEngine.chData[channel].getParam(Channel.Pr.Pan);
 						// The fader value is written only when it differs from the mixer value, so
 						// an unchanged fader is not set again.
-						if (MixEngine.chData[num2].getParam(Channel.Pr.Fader) != arrFaders[k].Value)
+						if (MixEngine.chData[channel].getParam(Channel.Pr.Fader) != arrFaders[k].Value)
 						{
-							arrFaders[k].Value = MixEngine.chData[num2].getParam(Channel.Pr.Fader);
+							arrFaders[k].Value = MixEngine.chData[channel].getParam(Channel.Pr.Fader);
 						}
 					}
 					else
@@ -261,7 +261,7 @@ namespace DordeTec
 						arrHAs[k].Hide();
 					}
 				}
-				// Layer strips. Each strip i shows item offset + i of the active layer. num2 = -1
+				// Layer strips. Each strip i shows item offset + i of the active layer. channel = -1
 				// means the strip is empty.
 				for (int i = 0; i < arrFaders.Count - masterSection.Count; i++)
 				{
@@ -277,71 +277,71 @@ namespace DordeTec
 					switch (layerMode)
 					{
 					case LayerModes.FOH:
-						num = offsetFOH + i;
+						item = offsetFOH + i;
 						// Indexes past the end of the layer list leave the strip empty. For
 						// example, offsetFOH 16 with 20 entries fills strips 0-3 only.
-						num2 = ((num >= layerFOH.Count) ? (-1) : layerFOH[num]);
+						channel = ((item >= layerFOH.Count) ? (-1) : layerFOH[item]);
 						break;
 					case LayerModes.Master:
-						num = offsetMaster + i;
-						num2 = ((num >= layerMaster.Count) ? (-1) : layerMaster[num]);
+						item = offsetMaster + i;
+						channel = ((item >= layerMaster.Count) ? (-1) : layerMaster[item]);
 						// Matrix-on-fader shows only mix channels from the Master layer.
-						if (num2 >= 0 && faderMode == FaderModes.MOF && MixEngine.chData[num2].channelType != ChannelTypes.Mix)
+						if (channel >= 0 && faderMode == FaderModes.MOF && MixEngine.chData[channel].channelType != ChannelTypes.Mix)
 						{
-							num2 = -1;
+							channel = -1;
 						}
 						break;
 					case LayerModes.Custom:
-						num = offsetCustom + i;
-						num2 = ((num >= layerCustom.Count) ? (-1) : layerCustom[num]);
+						item = offsetCustom + i;
+						channel = ((item >= layerCustom.Count) ? (-1) : layerCustom[item]);
 						// Sends-on-fader shows only input and stereo-input channels from the
 						// Custom layer.
-						if (num2 >= 0 && faderMode == FaderModes.SOF && MixEngine.chData[num2].channelType != ChannelTypes.Input && MixEngine.chData[num2].channelType != ChannelTypes.STIN)
+						if (channel >= 0 && faderMode == FaderModes.SOF && MixEngine.chData[channel].channelType != ChannelTypes.Input && MixEngine.chData[channel].channelType != ChannelTypes.STIN)
 						{
-							num2 = -1;
+							channel = -1;
 						}
 						// Matrix-on-fader hides matrix and stereo channels from the Custom layer.
 						// It also hides input channels, except on the M7CL, where inputs can feed
 						// a matrix.
-						if (num2 >= 0 && faderMode == FaderModes.MOF && (((Console.type != ConsoleTypes.M7CL && (MixEngine.chData[num2].channelType == ChannelTypes.Input || MixEngine.chData[num2].channelType == ChannelTypes.STIN)) || MixEngine.chData[num2].channelType == ChannelTypes.Matrix) || MixEngine.chData[num2].channelType == ChannelTypes.Stereo))
+						if (channel >= 0 && faderMode == FaderModes.MOF && (((Console.type != ConsoleTypes.M7CL && (MixEngine.chData[channel].channelType == ChannelTypes.Input || MixEngine.chData[channel].channelType == ChannelTypes.STIN)) || MixEngine.chData[channel].channelType == ChannelTypes.Matrix) || MixEngine.chData[channel].channelType == ChannelTypes.Stereo))
 						{
-							num2 = -1;
+							channel = -1;
 						}
 						break;
 					case LayerModes.OutportDelay:
 					case LayerModes.OutportAtt:
-						num = offsetOutport + i;
+						item = offsetOutport + i;
 						// Outport slots use the port index directly as the channel number.
-						num2 = ((num >= MixEngine.OutPort[0].getCount) ? (-1) : num);
+						channel = ((item >= MixEngine.OutPort[0].getCount) ? (-1) : item);
 						break;
 					case LayerModes.DCA:
-						num = offsetDCA + i;
+						item = offsetDCA + i;
 						// DCA slots use the DCA index directly as the channel number.
-						num2 = ((num >= MixEngine.DCA.Length) ? (-1) : num);
+						channel = ((item >= MixEngine.DCA.Length) ? (-1) : item);
 						break;
 					}
 					// Outside Custom and outport layers, every strip after the first must have the
 					// same channel type as strip 0. This relies on strip 0 being assigned earlier
 					// in this same loop, because i counts up from 0. A mixed-type layer is
 					// therefore cut off at the first type change.
-					if (num2 != -1 && layerMode != LayerModes.Custom && layerMode != LayerModes.OutportAtt && layerMode != LayerModes.OutportDelay && i != 0 && arrFaders[0].Channel != -1 && MixEngine.chData[arrFaders[0].Channel].channelType != MixEngine.chData[num2].channelType)
+					if (channel != -1 && layerMode != LayerModes.Custom && layerMode != LayerModes.OutportAtt && layerMode != LayerModes.OutportDelay && i != 0 && arrFaders[0].Channel != -1 && MixEngine.chData[arrFaders[0].Channel].channelType != MixEngine.chData[channel].channelType)
 					{
-						num2 = -1;
+						channel = -1;
 					}
 					// For outport layers, the same rule applies to the port type.
-					if (num2 != -1 && (layerMode == LayerModes.OutportAtt || layerMode == LayerModes.OutportDelay) && i != 0 && arrFaders[0].Channel != -1 && MixEngine.OutPort[arrFaders[0].Channel].type != MixEngine.OutPort[num2].type)
+					if (channel != -1 && (layerMode == LayerModes.OutportAtt || layerMode == LayerModes.OutportDelay) && i != 0 && arrFaders[0].Channel != -1 && MixEngine.OutPort[arrFaders[0].Channel].type != MixEngine.OutPort[channel].type)
 					{
-						num2 = -1;
+						channel = -1;
 					}
 					// Outside the Custom layer, input channels at or above the maxChannels setting
 					// are hidden.
-					if (num2 != -1 && layerMode != LayerModes.Custom && num2 >= Properties.Settings.Default.maxChannels && MixEngine.chData[num2].channelType == ChannelTypes.Input)
+					if (channel != -1 && layerMode != LayerModes.Custom && channel >= Properties.Settings.Default.maxChannels && MixEngine.chData[channel].channelType == ChannelTypes.Input)
 					{
-						num2 = -1;
+						channel = -1;
 					}
 					// Empty strips are reset and hidden. The -1 tags and channels mark them as
 					// unassigned for the strip's controls.
-					if (num2 == -1)
+					if (channel == -1)
 					{
 						arrFaders[i].MeterLevel = 0;
 						arrFaders[i].Channel = -1;
@@ -367,9 +367,9 @@ namespace DordeTec
 					{
 					case FaderModes.OutportAtt:
 					case FaderModes.OutportDelay:
-						arrFaders[i].Channel = num2;
-						arrLabels[i].Text = MixEngine.OutPort[num2].hardname;
-						arrNames[i].Text = MixEngine.OutPort[num2].hardname;
+						arrFaders[i].Channel = channel;
+						arrLabels[i].Text = MixEngine.OutPort[channel].hardname;
+						arrNames[i].Text = MixEngine.OutPort[channel].hardname;
 						arrMutes[i].Flag = "Outport";
 						arrCues[i].Flag = "Outport";
 						arrPans[i].Flag = "Outport";
@@ -381,11 +381,11 @@ namespace DordeTec
 						// multiplied by 1127.26 for feet and by 343.59 for metres. For example,
 						// _delayTime 1000 gives 0.01 × 1127.26 = 11.3 ft and 0.01 × 343.59 = 3.4
 						// m.
-						arrInfo[i].Text = (MixEngine.OutPort[num2]._delayTime / 100000f * 1127.26).ToString("F1") + " ft\n" + (MixEngine.OutPort[num2]._delayTime / 100000f * 343.59).ToString("F1") + " m";
-						arrLabels[i].Tag = num2;
-						arrMutes[i].Tag = num2;
-						arrNames[i].Tag = num2;
-						arrCues[i].Tag = num2;
+						arrInfo[i].Text = (MixEngine.OutPort[channel]._delayTime / 100000f * 1127.26).ToString("F1") + " ft\n" + (MixEngine.OutPort[channel]._delayTime / 100000f * 343.59).ToString("F1") + " m";
+						arrLabels[i].Tag = channel;
+						arrMutes[i].Tag = channel;
+						arrNames[i].Tag = channel;
+						arrCues[i].Tag = channel;
 						if (arrLayout.Contains("Label"))
 						{
 							arrLabels[i].Show();
@@ -435,11 +435,11 @@ namespace DordeTec
 						switch (layerMode)
 						{
 						case LayerModes.OutportAtt:
-							if (MixEngine.OutPort[num2].getParam(OutPort.Pr.Attenuation) != arrFaders[i].Value)
+							if (MixEngine.OutPort[channel].getParam(OutPort.Pr.Attenuation) != arrFaders[i].Value)
 							{
-								arrFaders[i].Value = MixEngine.OutPort[num2].getParam(OutPort.Pr.Attenuation);
+								arrFaders[i].Value = MixEngine.OutPort[channel].getParam(OutPort.Pr.Attenuation);
 							}
-							if (MixEngine.OutPort[num2].getParamBool(OutPort.Pr.Phase))
+							if (MixEngine.OutPort[channel].getParamBool(OutPort.Pr.Phase))
 							{
 								arrMutes[i].BackColor = Properties.Settings.Default.c_button_active;
 								arrMutes[i].ForeColor = Properties.Settings.Default.c_button_active_fore;
@@ -452,11 +452,11 @@ namespace DordeTec
 							arrMutes[i].Text = "Phase\nInvert";
 							break;
 						case LayerModes.OutportDelay:
-							if (MixEngine.OutPort[num2].getParam(OutPort.Pr.DelayTime) != arrFaders[i].Value)
+							if (MixEngine.OutPort[channel].getParam(OutPort.Pr.DelayTime) != arrFaders[i].Value)
 							{
-								arrFaders[i].Value = MixEngine.OutPort[num2].getParam(OutPort.Pr.DelayTime);
+								arrFaders[i].Value = MixEngine.OutPort[channel].getParam(OutPort.Pr.DelayTime);
 							}
-							if (MixEngine.OutPort[num2].getParamBool(OutPort.Pr.DelayOn))
+							if (MixEngine.OutPort[channel].getParamBool(OutPort.Pr.DelayOn))
 							{
 								arrMutes[i].BackColor = Properties.Settings.Default.c_button_active;
 								arrMutes[i].ForeColor = Properties.Settings.Default.c_button_active_fore;
@@ -471,15 +471,15 @@ namespace DordeTec
 						}
 						break;
 					case FaderModes.DCA:
-						arrFaders[i].Channel = num2;
-						arrLabels[i].Text = MixEngine.DCA[num2]._name;
-						arrInfo[i].Text = MixEngine.DCA[num2].hardname.Replace("Ch", "").Trim();
-						arrNames[i].Text = MixEngine.DCA[num2].hardname;
+						arrFaders[i].Channel = channel;
+						arrLabels[i].Text = MixEngine.DCA[channel]._name;
+						arrInfo[i].Text = MixEngine.DCA[channel].hardname.Replace("Ch", "").Trim();
+						arrNames[i].Text = MixEngine.DCA[channel].hardname;
 						arrNames[i].ReadOnly = true;
-						arrLabels[i].Tag = num2;
-						arrMutes[i].Tag = num2;
-						arrNames[i].Tag = num2;
-						arrCues[i].Tag = num2;
+						arrLabels[i].Tag = channel;
+						arrMutes[i].Tag = channel;
+						arrNames[i].Tag = channel;
+						arrCues[i].Tag = channel;
 						arrMutes[i].Flag = "DCA";
 						arrCues[i].Flag = "DCA";
 						arrPans[i].Flag = "DCA";
@@ -533,29 +533,29 @@ namespace DordeTec
 						arrFaders[i].FaderColor = "Blue";
 						arrLabels[i].BackColor = Properties.Settings.Default.c_button_inactive;
 						arrLabels[i].ForeColor = Properties.Settings.Default.c_button_inactive_fore;
-						if (MixEngine.DCA[num2].fader != arrFaders[i].Value)
+						if (MixEngine.DCA[channel].fader != arrFaders[i].Value)
 						{
-							arrFaders[i].Value = MixEngine.DCA[num2].fader;
+							arrFaders[i].Value = MixEngine.DCA[channel].fader;
 						}
 						// DCA _muted is true when muted, so it is negated to get the "on" state
 						// that setMuteColor expects. DCAs never show group-mute.
-						setMuteColor(arrMutes[i], !MixEngine.DCA[num2]._muted, false);
+						setMuteColor(arrMutes[i], !MixEngine.DCA[channel]._muted, false);
 						break;
 					case FaderModes.FOH:
 					case FaderModes.HA:
 					case FaderModes.Pan:
-						arrFaders[i].Channel = num2;
-						arrLabels[i].Text = MixEngine.chData[num2].hardname.Replace("Ch", "").Trim();
-						arrInfo[i].Text = MixEngine.chData[num2].hardname.Replace("Ch", "").Trim();
-						arrNames[i].Text = MixEngine.chData[num2].name;
+						arrFaders[i].Channel = channel;
+						arrLabels[i].Text = MixEngine.chData[channel].hardname.Replace("Ch", "").Trim();
+						arrInfo[i].Text = MixEngine.chData[channel].hardname.Replace("Ch", "").Trim();
+						arrNames[i].Text = MixEngine.chData[channel].name;
 						arrNames[i].ReadOnly = false;
-						arrLabels[i].Tag = num2;
-						arrMutes[i].Tag = num2;
-						arrNames[i].Tag = num2;
-						arrCues[i].Tag = num2;
-						arrPhantom[i].Tag = num2;
-						arrPans[i].Channel = num2;
-						arrHAs[i].Channel = num2;
+						arrLabels[i].Tag = channel;
+						arrMutes[i].Tag = channel;
+						arrNames[i].Tag = channel;
+						arrCues[i].Tag = channel;
+						arrPhantom[i].Tag = channel;
+						arrPans[i].Channel = channel;
+						arrHAs[i].Channel = channel;
 						arrMutes[i].Flag = "";
 						arrCues[i].Flag = "";
 						arrPans[i].Flag = "";
@@ -611,7 +611,7 @@ namespace DordeTec
 						}
 						// Mix, matrix and stereo channels have no pan, head amp or phantom control
 						// on the surface.
-						if (MixEngine.chData[num2].channelType == ChannelTypes.Matrix || MixEngine.chData[num2].channelType == ChannelTypes.Mix || MixEngine.chData[num2].channelType == ChannelTypes.Stereo)
+						if (MixEngine.chData[channel].channelType == ChannelTypes.Matrix || MixEngine.chData[channel].channelType == ChannelTypes.Mix || MixEngine.chData[channel].channelType == ChannelTypes.Stereo)
 						{
 							arrPans[i].Hide();
 							arrHAs[i].Hide();
@@ -645,7 +645,7 @@ namespace DordeTec
 							}
 						}
 						arrFaders[i].MeterLevel = 0;
-						switch (MixEngine.chData[num2].channelType)
+						switch (MixEngine.chData[channel].channelType)
 						{
 						case ChannelTypes.Input:
 						case ChannelTypes.STIN:
@@ -674,7 +674,7 @@ namespace DordeTec
 						// Group value 0 uses the normal inactive colour, and 35-38 use fixed
 						// colours. Other values use the colour table. ForeColor is only set for 0,
 						// so other groups keep their previous text colour.
-						switch (MixEngine.chData[num2].getParam(Channel.Pr.Group))
+						switch (MixEngine.chData[channel].getParam(Channel.Pr.Group))
 						{
 						case 0:
 							arrLabels[i].BackColor = Properties.Settings.Default.c_button_inactive;
@@ -693,65 +693,65 @@ namespace DordeTec
 							arrLabels[i].BackColor = Color.SkyBlue;
 							break;
 						default:
-							arrLabels[i].BackColor = Color.FromArgb(int.Parse("FF" + array[MixEngine.chData[num2].getParam(Channel.Pr.Group) % 10], NumberStyles.AllowHexSpecifier));
+							arrLabels[i].BackColor = Color.FromArgb(int.Parse("FF" + array[MixEngine.chData[channel].getParam(Channel.Pr.Group) % 10], NumberStyles.AllowHexSpecifier));
 							break;
 						}
 						bool active2 = false;
 						for (int m = 0; m < 8; m++)
 						{
-							if (MixEngine.muteGroup[m].members.Contains(num2) && MixEngine.getParam(m, MixEngine.Pr.MuteMaster, 0) == 1)
+							if (MixEngine.muteGroup[m].members.Contains(channel) && MixEngine.getParam(m, MixEngine.Pr.MuteMaster, 0) == 1)
 							{
 								active2 = true;
 							}
 						}
-						setMuteColor(arrMutes[i], MixEngine.chData[num2].getParamBool(Channel.Pr.On), active2);
-						arrCues[i].BackColor = ((MixEngine.chData[num2].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active : Properties.Settings.Default.c_button_inactive);
-						arrCues[i].ForeColor = ((MixEngine.chData[num2].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active_fore : Properties.Settings.Default.c_button_inactive_fore);
+						setMuteColor(arrMutes[i], MixEngine.chData[channel].getParamBool(Channel.Pr.On), active2);
+						arrCues[i].BackColor = ((MixEngine.chData[channel].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active : Properties.Settings.Default.c_button_inactive);
+						arrCues[i].ForeColor = ((MixEngine.chData[channel].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active_fore : Properties.Settings.Default.c_button_inactive_fore);
 						// Phantom power and head-amp gain belong to the patched input port, not to
 						// the channel. PatchIn counts from 1, so 1 is subtracted to get the port
 						// index. For example, PatchIn 1 reads port 0.
 						arrPhantom[i].BackColor = ((MixEngine.getParam(0, MixEngine.Pr.Phantom, MixEngine.chData[arrFaders[i].Channel].getParam(Channel.Pr.PatchIn) - 1) == 1) ? Properties.Settings.Default.c_button_active : Properties.Settings.Default.c_button_inactive);
 						arrPhantom[i].ForeColor = ((MixEngine.getParam(0, MixEngine.Pr.Phantom, MixEngine.chData[arrFaders[i].Channel].getParam(Channel.Pr.PatchIn) - 1) == 1) ? Properties.Settings.Default.c_button_active_fore : Properties.Settings.Default.c_button_inactive_fore);
 						arrHAs[i].Value = MixEngine.getParam(0, MixEngine.Pr.HA, MixEngine.chData[arrFaders[i].Channel].getParam(Channel.Pr.PatchIn) - 1);
-						arrPans[i].Value = MixEngine.chData[num2].getParam(Channel.Pr.Pan);
+						arrPans[i].Value = MixEngine.chData[channel].getParam(Channel.Pr.Pan);
 						// Only the parameter that the current fader mode edits is written to the
 						// fader. HA mode uses ValueInt, while the other modes use Value.
 						switch (faderMode)
 						{
 						case FaderModes.FOH:
-							if (MixEngine.chData[num2].getParam(Channel.Pr.Fader) != arrFaders[i].Value)
+							if (MixEngine.chData[channel].getParam(Channel.Pr.Fader) != arrFaders[i].Value)
 							{
-								arrFaders[i].Value = MixEngine.chData[num2].getParam(Channel.Pr.Fader);
+								arrFaders[i].Value = MixEngine.chData[channel].getParam(Channel.Pr.Fader);
 							}
 							break;
 						case FaderModes.HA:
-							if (MixEngine.chData[num2].getParam(Channel.Pr.HA) != arrFaders[i].ValueInt)
+							if (MixEngine.chData[channel].getParam(Channel.Pr.HA) != arrFaders[i].ValueInt)
 							{
-								arrFaders[i].ValueInt = MixEngine.chData[num2].getParam(Channel.Pr.HA);
+								arrFaders[i].ValueInt = MixEngine.chData[channel].getParam(Channel.Pr.HA);
 							}
 							break;
 						case FaderModes.Pan:
-							if (MixEngine.chData[num2].getParam(Channel.Pr.Pan) != arrFaders[i].Value)
+							if (MixEngine.chData[channel].getParam(Channel.Pr.Pan) != arrFaders[i].Value)
 							{
-								arrFaders[i].Value = MixEngine.chData[num2].getParam(Channel.Pr.Pan);
+								arrFaders[i].Value = MixEngine.chData[channel].getParam(Channel.Pr.Pan);
 							}
 							break;
 						}
 						break;
 					case FaderModes.SOF:
 					case FaderModes.MOF:
-						arrFaders[i].Channel = num2;
-						arrLabels[i].Text = MixEngine.chData[num2].hardname.Replace("Ch", "").Trim();
-						arrInfo[i].Text = MixEngine.chData[num2].hardname.Replace("Ch", "").Trim();
-						arrNames[i].Text = MixEngine.chData[num2].name;
+						arrFaders[i].Channel = channel;
+						arrLabels[i].Text = MixEngine.chData[channel].hardname.Replace("Ch", "").Trim();
+						arrInfo[i].Text = MixEngine.chData[channel].hardname.Replace("Ch", "").Trim();
+						arrNames[i].Text = MixEngine.chData[channel].name;
 						arrNames[i].ReadOnly = false;
-						arrLabels[i].Tag = num2;
-						arrMutes[i].Tag = num2;
-						arrNames[i].Tag = num2;
-						arrCues[i].Tag = num2;
-						arrPhantom[i].Tag = num2;
-						arrPans[i].Channel = num2;
-						arrHAs[i].Channel = num2;
+						arrLabels[i].Tag = channel;
+						arrMutes[i].Tag = channel;
+						arrNames[i].Tag = channel;
+						arrCues[i].Tag = channel;
+						arrPhantom[i].Tag = channel;
+						arrPans[i].Channel = channel;
+						arrHAs[i].Channel = channel;
 						arrMutes[i].Flag = "";
 						arrCues[i].Flag = "";
 						arrPans[i].Flag = "";
@@ -805,7 +805,7 @@ namespace DordeTec
 						{
 							arrFaders[i].Hide();
 						}
-						if (MixEngine.chData[num2].channelType == ChannelTypes.Matrix || MixEngine.chData[num2].channelType == ChannelTypes.Mix || MixEngine.chData[num2].channelType == ChannelTypes.Stereo)
+						if (MixEngine.chData[channel].channelType == ChannelTypes.Matrix || MixEngine.chData[channel].channelType == ChannelTypes.Mix || MixEngine.chData[channel].channelType == ChannelTypes.Stereo)
 						{
 							arrPans[i].Hide();
 							arrHAs[i].Hide();
@@ -855,7 +855,7 @@ namespace DordeTec
 						switch (faderMode)
 						{
 						case FaderModes.SOF:
-							switch (MixEngine.chData[num2].channelType)
+							switch (MixEngine.chData[channel].channelType)
 							{
 							case ChannelTypes.Input:
 							case ChannelTypes.STIN:
@@ -872,7 +872,7 @@ namespace DordeTec
 							}
 							break;
 						case FaderModes.MOF:
-							switch (MixEngine.chData[num2].channelType)
+							switch (MixEngine.chData[channel].channelType)
 							{
 							case ChannelTypes.Input:
 							case ChannelTypes.STIN:
@@ -897,7 +897,7 @@ namespace DordeTec
 							}
 							break;
 						}
-						switch (MixEngine.chData[num2].getParam(Channel.Pr.Group))
+						switch (MixEngine.chData[channel].getParam(Channel.Pr.Group))
 						{
 						case 0:
 							arrLabels[i].BackColor = Properties.Settings.Default.c_button_inactive;
@@ -916,7 +916,7 @@ namespace DordeTec
 							arrLabels[i].BackColor = Color.SkyBlue;
 							break;
 						default:
-							arrLabels[i].BackColor = Color.FromArgb(int.Parse("FF" + array[MixEngine.chData[num2].getParam(Channel.Pr.Group) % 10], NumberStyles.AllowHexSpecifier));
+							arrLabels[i].BackColor = Color.FromArgb(int.Parse("FF" + array[MixEngine.chData[channel].getParam(Channel.Pr.Group) % 10], NumberStyles.AllowHexSpecifier));
 							break;
 						}
 						if (faderMode == FaderModes.SOF)
@@ -924,14 +924,14 @@ namespace DordeTec
 							// In send modes, the mute button shows the send-on state for the
 							// selected page instead of the channel on state, with no group-mute
 							// shading.
-							setMuteColor(arrMutes[i], MixEngine.chData[num2].getParam(Channel.Pr.SendToMixOn, SOFPage) == 1, false);
+							setMuteColor(arrMutes[i], MixEngine.chData[channel].getParam(Channel.Pr.SendToMixOn, SOFPage) == 1, false);
 						}
 						else if (faderMode == FaderModes.MOF)
 						{
-							setMuteColor(arrMutes[i], MixEngine.chData[num2].getParam(Channel.Pr.SendToMatrixOn, MOFPage) == 1, false);
+							setMuteColor(arrMutes[i], MixEngine.chData[channel].getParam(Channel.Pr.SendToMatrixOn, MOFPage) == 1, false);
 						}
-						arrCues[i].BackColor = ((MixEngine.chData[num2].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active : Properties.Settings.Default.c_button_inactive);
-						arrCues[i].ForeColor = ((MixEngine.chData[num2].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active_fore : Properties.Settings.Default.c_button_inactive_fore);
+						arrCues[i].BackColor = ((MixEngine.chData[channel].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active : Properties.Settings.Default.c_button_inactive);
+						arrCues[i].ForeColor = ((MixEngine.chData[channel].getParam(Channel.Pr.Cue) == 1) ? Properties.Settings.Default.c_button_active_fore : Properties.Settings.Default.c_button_inactive_fore);
 						arrPhantom[i].BackColor = ((MixEngine.getParam(0, MixEngine.Pr.Phantom, MixEngine.chData[arrFaders[i].Channel].getParam(Channel.Pr.PatchIn) - 1) == 1) ? Properties.Settings.Default.c_button_active : Properties.Settings.Default.c_button_inactive);
 						arrPhantom[i].ForeColor = ((MixEngine.getParam(0, MixEngine.Pr.Phantom, MixEngine.chData[arrFaders[i].Channel].getParam(Channel.Pr.PatchIn) - 1) == 1) ? Properties.Settings.Default.c_button_active_fore : Properties.Settings.Default.c_button_inactive_fore);
 						arrHAs[i].Value = MixEngine.getParam(0, MixEngine.Pr.HA, MixEngine.chData[arrFaders[i].Channel].getParam(Channel.Pr.PatchIn) - 1);
@@ -939,19 +939,19 @@ namespace DordeTec
 						{
 							// Pan and fader show the send's pan and level for the selected page,
 							// not the channel's own values.
-							arrPans[i].Value = MixEngine.chData[num2].getParam(Channel.Pr.SendToMixPan, SOFPage);
+							arrPans[i].Value = MixEngine.chData[channel].getParam(Channel.Pr.SendToMixPan, SOFPage);
 						}
 						else if (faderMode == FaderModes.MOF)
 						{
-							arrPans[i].Value = MixEngine.chData[num2].getParam(Channel.Pr.SendToMatrixPan, MOFPage);
+							arrPans[i].Value = MixEngine.chData[channel].getParam(Channel.Pr.SendToMatrixPan, MOFPage);
 						}
-						if (faderMode == FaderModes.SOF && MixEngine.chData[num2].getParam(Channel.Pr.SendToMix, SOFPage) != arrFaders[i].Value)
+						if (faderMode == FaderModes.SOF && MixEngine.chData[channel].getParam(Channel.Pr.SendToMix, SOFPage) != arrFaders[i].Value)
 						{
-							arrFaders[i].Value = MixEngine.chData[num2].getParam(Channel.Pr.SendToMix, SOFPage);
+							arrFaders[i].Value = MixEngine.chData[channel].getParam(Channel.Pr.SendToMix, SOFPage);
 						}
-						if (faderMode == FaderModes.MOF && MixEngine.chData[num2].getParam(Channel.Pr.SendToMatrix, MOFPage) != arrFaders[i].Value)
+						if (faderMode == FaderModes.MOF && MixEngine.chData[channel].getParam(Channel.Pr.SendToMatrix, MOFPage) != arrFaders[i].Value)
 						{
-							arrFaders[i].Value = MixEngine.chData[num2].getParam(Channel.Pr.SendToMatrix, MOFPage);
+							arrFaders[i].Value = MixEngine.chData[channel].getParam(Channel.Pr.SendToMatrix, MOFPage);
 						}
 						break;
 					}
