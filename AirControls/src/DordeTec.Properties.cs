@@ -58,7 +58,7 @@ namespace AirControls
 		private int lastXPos;
 		private int lastYPos;
 
-		private Bitmap bgCache = null; // none is kept, see OnPaintBackup
+		private Bitmap bgCache = null; // none is kept, see PaintFader
 		private Bitmap imgThumb;
 		private Bitmap imgHorizThumb;
 		private Bitmap imgKnob;
@@ -261,7 +261,7 @@ namespace AirControls
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			OnPaintBackup(e);
+			PaintFader(e);
 		}
 
 		// Pens that follow the colour properties.

@@ -12,7 +12,7 @@ namespace AirControls
 {
 	public partial class DordeTec : UserControl
 	{
-		protected void OnPaintBackup(PaintEventArgs e)
+		protected void PaintFader(PaintEventArgs e)
 		{
 			try
 			{
