@@ -376,8 +376,8 @@ namespace DordeTec
 
 		// Main UI timer
 		private void tickUI( Object data ) {
-			// Stops the timer before doing any work. Once the form is disposed, Change throws and
-			// the callback returns without re-arming.
+			// Stops the timer before doing any work. Once the timer is disposed at close, Change
+			// throws and the callback returns without re-arming.
 			try {
 				this.heartBeat.Change( Timeout.Infinite, Timeout.Infinite );
 			} catch ( Exception ) {
@@ -869,9 +869,11 @@ namespace DordeTec
 
 
 		private void frmGraphicEQ_FormClosed( object sender, FormClosedEventArgs e ) {
-			// Unsubscribes from the engine's event so it stops calling this closed form.
+			// Unsubscribes from the engine's events and stops the UI timer, so neither calls this
+			// closed form.
 			MixEngine.EngineChanged -= MixEngine_EngineChanged;
 			MixEngine.Action -= MixEngine_Action;
+			heartBeat.Dispose( );
 		}
 
 		protected override void Dispose( bool disposing ) {

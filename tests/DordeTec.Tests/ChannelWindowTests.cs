@@ -305,6 +305,10 @@ namespace DordeTec.Tests
             Assert.Equal(1, geq.ActiveRack);
             field<AirButton>(geq, "btnPrev").PerformClick();
             Assert.Equal(0, geq.ActiveRack);
+
+            // Closing the window stops its UI timer.
+            geq.Close();
+            Assert.Throws<ObjectDisposedException>(() => field<System.Threading.Timer>(geq, "heartBeat").Change(50, Timeout.Infinite));
         }
 
         [Fact]

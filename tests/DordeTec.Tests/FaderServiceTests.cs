@@ -202,6 +202,11 @@ namespace DordeTec.Tests
             Assert.Equal("Vox", a.next(ChParam.CH_NAME, 4).valuestr[1]);
             Assert.Equal(612, a.next(ChParam.CH_FADER, 4).value[1]);
             a.next(ChParam.CH_NONE, 0);
+            // An output port message carries the kind of its parameter.
+            MemoryStream body = new MemoryStream();
+            Serializer.Serialize(body, new OutportParam { param = GenParam.GEN_OUT_ATT, index = 3, value = -12 });
+            body.Position = 0;
+            Assert.Equal(GenParam.GEN_OUT_ATT, Serializer.Deserialize<OutportParam>(body).param);
         }
 
         [Fact]

@@ -10,7 +10,7 @@ namespace mivano {
   [Serializable, ProtoContract(Name=@"OutportParam")]
   public class OutportParam : IExtensible
   {
-    private mivano.OutportParam _param;
+    private mivano.GenParam _param;
     private int _index;
     private int _value;
     private IExtension extensionObject;
@@ -20,7 +20,7 @@ namespace mivano {
     /// holds its default.
     /// </summary>
     [ProtoMember(1, IsRequired = true, Name=@"param", DataFormat = DataFormat.Default)]
-    public mivano.OutportParam param
+    public mivano.GenParam param
     {
       get { return _param; }
       set { _param = value; }
